@@ -1,0 +1,45 @@
+using WelmeLio.ApplicationCore.Forms;
+
+using WelmeLio.Core.DynamicTable.Grid.Interfaces;
+using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using WelmeLio.Core.Forms.CommandStructure;
+using WelmeLio.Core.Forms.CommandStructure.Interfaces;
+using WelmeLio.Editor.Shared;
+
+namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.CellCommands
+{
+	/// <summary>
+	/// Duplicates Cells To Right to an insert position
+	/// </summary>
+	public class CmdCellDupToRight : CmdCellDupTo
+	{
+		#region Construction
+		private CmdCellDupToRight()
+		{
+			// Right writes into the range to the left of the selection.
+			DupTo = Direction.Right;
+		}
+		#endregion
+		
+		#region CmdState
+		/// <summary>
+		/// Enabled only for a single cell or block selection over a View.
+		/// </summary>
+		public static CommandState GetCommandState(ITarget target)
+		{
+			ICellSelectionContainer ctrlSelect = target.Control as ICellSelectionContainer;
+			if(ctrlSelect != null)
+			{
+				if(ctrlSelect.DataSource is View)
+				{
+ 					if(ctrlSelect.Selection.IsSingle() || ctrlSelect.Selection.IsBlock())
+					{
+						return CommandState.Enabled;
+					}
+				}
+			}
+			return CommandState.Disabled;
+		}
+		#endregion
+	}
+}
