@@ -216,7 +216,7 @@ namespace WelmeLio.Editor.Extensions
 
         void Tokens_Delete(Setting settingAssociations)
         {
-            settingAssociations.AddPath(_strExtension).Children.Remove(_strExtension);
+            settingAssociations.Children.Remove(_strExtension);
         }
 
         void Reset()
