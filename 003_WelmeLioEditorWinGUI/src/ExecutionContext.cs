@@ -16,6 +16,7 @@ using Editor.Shared.FormatList.Helper;
 using WelmeLio.Editor.WinGUI.Code.ExternalEditor;
 using WelmeLio.Editor.WinGUI.Code.Helper;
 using WelmeLio.Editor.WinGUI.Code.SettingsSpecialised;
+using WelmeLio.Editor.WinGUI.SettingsSpecialised;
 using WelmeLio.Windows.API.Helper;
 using WelmeLio.Windows.COMWrapper;
 using System;

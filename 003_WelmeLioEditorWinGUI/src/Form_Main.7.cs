@@ -24,12 +24,11 @@ using WelmeLio.Editor.WinGUI.CommandFrame.Targets;
 using WelmeLio.Core.IO;
 using WelmeLio.Editor.WinGUI.Forms.Source;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using Editor.Shared.ExecutionContext;
 using Editor.Shared.FormatList.Helper;
 using Editor.Shared;
 using WelmeLio.Core.Architecture;
 using WelmeLio.Core.Text.CSV.Serialisation;
-using EditorContext = Editor.Shared.ExecutionContext.Context;
+using EditorContext = WelmeLio.Editor.WinGUI.ExecutionContext;
 
 namespace WelmeLio.Editor.WinGUI
 	{

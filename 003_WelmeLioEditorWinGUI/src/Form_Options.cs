@@ -6,6 +6,7 @@ using WelmeLio.Core.Forms.Extensions;
 using WelmeLio.Core.Text.TextFile;
 using WelmeLio.Core.Text.Extensions;
 using WelmeLio.Editor.WinGUI.SettingsSpecialised;
+using WelmeLio.Editor.WinGUI.Code.SettingsSpecialised;
 using WelmeLio.Core.Measurement.Distance.Interface;
 using WelmeLio.Core.Measurement.Distance;
 using WelmeLio.Core.Architecture.Logging;

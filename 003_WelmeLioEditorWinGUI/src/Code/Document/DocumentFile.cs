@@ -21,6 +21,7 @@ using System.IO;
 using Editor.Shared.FormatList;
 using Editor.Shared.FormatList.Helper;
 using WelmeLio.Core.Forms.Collections;
+using WelmeLio.Editor.WinGUI.Document;
 using LineBreakFormat = WelmeLio.Core.Text.Extensions.LineBreak.Format;
 
 namespace WelmeLio.Editor.WinGUI.Code.Document

@@ -15,7 +15,7 @@ using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.TextTable.Shared;
 using WelmeLio.Core.Settings;
-using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.IO;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Editor.Shared;

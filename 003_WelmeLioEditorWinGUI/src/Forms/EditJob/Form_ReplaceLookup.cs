@@ -9,7 +9,7 @@ using WelmeLio.Core.DynamicTable.Events;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
-using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;

@@ -14,7 +14,7 @@ using WelmeLio.Core.DynamicTable.GUI.ReportOutput;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.IO.Common;
 
-using WelmeLio.Editor.WinGUI.ViewControl;
+using WelmeLio.Editor.WinGUI.ControlsView;
 
 namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
 {

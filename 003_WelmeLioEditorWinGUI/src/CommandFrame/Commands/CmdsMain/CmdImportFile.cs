@@ -5,7 +5,7 @@ using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Mapping;
-using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using Editor.Shared;
 

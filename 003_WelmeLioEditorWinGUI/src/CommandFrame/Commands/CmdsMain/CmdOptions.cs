@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Option = WelmeLio.Editor.WinGUI.Forms.Form_Options;
+using Option = WelmeLio.Editor.WinGUI.Form_Options;
 
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.Forms.CommandStructure.Extension;

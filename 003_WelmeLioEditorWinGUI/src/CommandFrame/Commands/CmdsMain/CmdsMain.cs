@@ -10,7 +10,7 @@ using WelmeLio.ApplicationCore.Forms.Dialogs;
 using WelmeLio.Core.Forms.Windows;
 using WelmeLio.Core.Forms.Windows.Controls.Grid;
 using WelmeLio.Core.DynamicTable.ReportSource;
-using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Extensions;

@@ -4,7 +4,7 @@ using WelmeLio.ApplicationCore.Common;
 using WelmeLio.ApplicationCore.Forms;
 
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
-using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Capture;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
