@@ -35,6 +35,27 @@ namespace WelmeLio.Editor.WinGUI
 
 		#endregion
 
+		#region Clipboard state
+
+		private static bool s_bHaveData;
+		private static bool s_bHaveText;
+
+		/// <summary>
+		/// Reads what the clipboard holds now; the state queries of the commands then use the
+		/// result instead of asking the clipboard each time.
+		/// </summary>
+		public static void CheckClipboardData()
+		{
+			s_bHaveText = Clipboard.ContainsText();
+			s_bHaveData = s_bHaveText || Clipboard.ContainsData(CellBlockFormat);
+		}
+
+		public static bool HaveClipboardData() => s_bHaveData;
+
+		public static bool HaveClipboardText() => s_bHaveText;
+
+		#endregion
+
 		#region Cell block stuff
 
 		/// <summary>
@@ -66,12 +87,12 @@ namespace WelmeLio.Editor.WinGUI
 			}
 			while (counter > 0);
 
-			ExecutionContext.Current.CheckClipboardData();
+			CheckClipboardData();
 
 			return filePath;
 		}
 
-		public static CellBlock LoadCellBlock(string strBlockPath)
+		public static CellBlock LoadCellBlock(string strBlockPath, bool bCheckClipboard)
 		{
 			CellBlock cellLoad = null;
 
@@ -93,7 +114,7 @@ namespace WelmeLio.Editor.WinGUI
 			}
 			while (counter > 0);
 
-			ExecutionContext.Current.CheckClipboardData();
+			if (bCheckClipboard) CheckClipboardData();
 
 			return cellLoad;
 		}

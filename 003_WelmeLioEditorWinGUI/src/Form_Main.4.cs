@@ -8,7 +8,6 @@ using WelmeLio.Core.Architecture.Threading.Background;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;

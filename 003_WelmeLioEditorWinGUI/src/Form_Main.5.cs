@@ -1,5 +1,4 @@
 using WelmeLio.ApplicationCore.Common;
-using WelmeLio.ApplicationCore.Common.UIState;
 using WelmeLio.ApplicationCore.Forms;
 using WelmeLio.ApplicationCore.Forms.Controls;
 using WelmeLio.ApplicationCore.Forms.Extensions;

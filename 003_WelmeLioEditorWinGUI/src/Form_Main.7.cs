@@ -1,8 +1,6 @@
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.Controls;
 using WelmeLio.Core.Forms.HelpStructure;
-using WelmeLio.Core.Text.CSV.Deserialisation.Settings;
-using WelmeLio.Core.Text.CSV.Serialisation.Settings;
 using WelmeLio.Editor.WinGUI.ControlsPanel;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Editor.WinGUI.Forms;
@@ -12,22 +10,16 @@ using WelmeLio.Editor.WinGUI.Forms.Presentation;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WelmeLio.Windows.API.User32.WindowMessages;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Events;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
-using WelmeLio.Editor.WinGUI.CommandFrame.Commands.DocCmdImpl;
-using WelmeLio.Editor.WinGUI.CommandFrame.Commands.PanelCmdImpl;
-using WelmeLio.Editor.WinGUI.CommandFrame.Commands.ViewCmdImpl;
 using WelmeLio.Editor.WinGUI.CommandFrame.Targets;
 using WelmeLio.Core.IO;
-using WelmeLio.Editor.WinGUI.Forms.Source;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using Editor.Shared.FormatList.Helper;
 using Editor.Shared;
 using WelmeLio.Core.Architecture;
-using WelmeLio.Core.Text.CSV.Serialisation;
 using EditorContext = WelmeLio.Editor.WinGUI.ExecutionContext;
 
 namespace WelmeLio.Editor.WinGUI
@@ -147,7 +139,7 @@ namespace WelmeLio.Editor.WinGUI
 			_hmHelpTopics.AddType(typeof(Form_LayoutEdit), "502");
 			_hmHelpTopics.AddType(typeof(Form_ColumnMerge), "404");
 			_hmHelpTopics.AddType(typeof(Form_ColumnSplit), "403");
-			_hmHelpTopics.AddType(typeof(Form_SchemaEdit), "401");
+			_hmHelpTopics.AddType(typeof(Form_SchemaEditSimple), "401");
 			_hmHelpTopics.AddType(typeof(Form_SortEdit), "501");
 			_hmHelpTopics.AddType(typeof(Form_Filter), "505");
 			_hmHelpTopics.AddType(typeof(Form_GotoRow), "302");

@@ -42,7 +42,7 @@ namespace WelmeLio.Editor.WinGUI
             this.lnkReportFontColor = new System.Windows.Forms.LinkLabel();
             this.lnkReportFont = new System.Windows.Forms.LinkLabel();
             this.nudMaxSortColumns = new System.Windows.Forms.NumericUpDown();
-            this.control_ViewReport = new WelmeLio.Editor.WinGUI.ViewControl.Control_ViewDocument();
+            this.control_ViewReport = new WelmeLio.Editor.WinGUI.ControlsView.Control_ViewDocument();
             this.tcMain = new System.Windows.Forms.TabControl();
             this.tpGeneral = new System.Windows.Forms.TabPage();
             this.pnlView = new System.Windows.Forms.Panel();
@@ -81,7 +81,7 @@ namespace WelmeLio.Editor.WinGUI
             this.rbPromptFileChangeYes = new System.Windows.Forms.RadioButton();
             this.rbPromptFileChangeNo = new System.Windows.Forms.RadioButton();
             this.tpClipboardSeparators = new System.Windows.Forms.TabPage();
-            this.control_EditSeparatorFormats = new WelmeLio.Core.Text.Gui.TabularParser.FormatList.Control_EditSeparatorFormats();
+            this.control_EditSeparatorFormats = new WelmeLio.Editor.WinGUI.Forms.FormatList.Control_EditSeparatorFormats();
             this.tpAppearance = new System.Windows.Forms.TabPage();
             this.tlpAppearance = new System.Windows.Forms.TableLayoutPanel();
             this.gbHeader = new System.Windows.Forms.GroupBox();
@@ -1011,7 +1011,7 @@ namespace WelmeLio.Editor.WinGUI
         private System.Windows.Forms.LinkLabel lnkReportFont;
         private System.Windows.Forms.LinkLabel lnkReportAltBackColor;
         private System.Windows.Forms.LinkLabel lnkReportBackColor;
-        private ViewControl.Control_ViewDocument control_ViewReport;
+        private ControlsView.Control_ViewDocument control_ViewReport;
         private System.Windows.Forms.FontDialog fontDialog;
         private System.Windows.Forms.Button btnStyleReset;
         private System.Windows.Forms.LinkLabel lnkHeadFont;
@@ -1026,7 +1026,7 @@ namespace WelmeLio.Editor.WinGUI
 		private System.Windows.Forms.TabPage tpExtEditors;
         private Core.Forms.ExternalEditor.Control_EditEditors control_EditEditors;
         private System.Windows.Forms.TabPage tpClipboardSeparators;
-        private Core.Text.Gui.TabularParser.FormatList.Control_EditSeparatorFormats control_EditSeparatorFormats;
+        private Forms.FormatList.Control_EditSeparatorFormats control_EditSeparatorFormats;
         private System.Windows.Forms.TableLayoutPanel tlpView;
         private Core.Forms.Controls.LabelRounded label2;
         private Core.Forms.Controls.LabelRounded label4;

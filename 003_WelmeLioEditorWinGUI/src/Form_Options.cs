@@ -88,7 +88,7 @@ namespace WelmeLio.Editor.WinGUI
 			
 			// Initialise settings tab
 			this.lbReportStyle.SelectedIndex = 0;
-			this.control_EditSeparatorFormats.ExternalFormats = ExecutionContext.Current.ClipboardSeparators;
+			this.control_EditSeparatorFormats.ExternalFormats = ExecutionContext.Current.SeparatorFormats;
 			this.control_EditEditors.ExternalEditors = ExecutionContext.Current.ExternalEditors;
 			// The form must be shown with a Form_Main owner. A null owner fails on the property
 			// read, and any other owner type fails the cast.
@@ -829,6 +829,10 @@ namespace WelmeLio.Editor.WinGUI
             setting = ExecutionContext.Current.UserSettings.AddPath(@"Application\Miscellaneous");
             setting["SingleCellWholeDoc"] = rbSingleCellDocYes.Checked;
             setting["PromptFileChange"] = rbPromptFileChangeYes.Checked;
+
+            // Separator formats
+            control_EditSeparatorFormats.ApplyChanges();
+            ExecutionContext.Current.SaveSeparatorFormats();
 
             // Persist settings
             ((WelmeLio.ApplicationCore.Common.ExecutionContextCommon)ExecutionContext.Current).SaveSettings();

@@ -38,6 +38,7 @@ namespace WelmeLio.Editor.WinGUI
             this.pnlMergeRows = new System.Windows.Forms.Panel();
             this.rbRowsSelected = new System.Windows.Forms.RadioButton();
             this.rbRowsAll = new System.Windows.Forms.RadioButton();
+            this.chkMatchCase = new System.Windows.Forms.CheckBox();
             this.control_ColumnSelect = new WelmeLio.Editor.WinGUI.Controls.Control_ColumnSelect();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.tlpColumns.SuspendLayout();
@@ -109,7 +110,7 @@ namespace WelmeLio.Editor.WinGUI
             this.tbSperator.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbSperator.Location = new System.Drawing.Point(116, 375);
             this.tbSperator.Name = "tbSperator";
-            this.tbSperator.SeparatorClass = WelmeLio.Editor.WinGUI.Controls.Control_Separator.Class.Text;
+            this.tbSperator.SeparatorClass = WelmeLio.Editor.WinGUI.Controls.Control_Separator.Class.Characters;
             this.tbSperator.SeparatorText = ",";
             this.tbSperator.Size = new System.Drawing.Size(341, 24);
             this.tbSperator.TabIndex = 12;
@@ -131,6 +132,7 @@ namespace WelmeLio.Editor.WinGUI
             this.tlpColumns.SetColumnSpan(this.pnlMergeRows, 2);
             this.pnlMergeRows.Controls.Add(this.rbRowsSelected);
             this.pnlMergeRows.Controls.Add(this.rbRowsAll);
+            this.pnlMergeRows.Controls.Add(this.chkMatchCase);
             this.pnlMergeRows.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlMergeRows.Location = new System.Drawing.Point(116, 3);
             this.pnlMergeRows.Name = "pnlMergeRows";
@@ -160,6 +162,15 @@ namespace WelmeLio.Editor.WinGUI
             this.rbRowsAll.TabStop = true;
             this.rbRowsAll.Text = "All rows (whole document)";
             this.rbRowsAll.UseVisualStyleBackColor = true;
+            // 
+            // chkMatchCase
+            // 
+            this.chkMatchCase.AutoSize = true;
+            this.chkMatchCase.Location = new System.Drawing.Point(180, 0);
+            this.chkMatchCase.Name = "chkMatchCase";
+            this.chkMatchCase.TabIndex = 22;
+            this.chkMatchCase.Text = "Match case";
+            this.chkMatchCase.UseVisualStyleBackColor = true;
             // 
             // control_ColumnSelect
             // 
@@ -216,6 +227,7 @@ namespace WelmeLio.Editor.WinGUI
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.RadioButton rbRowsSelected;
         private System.Windows.Forms.RadioButton rbRowsAll;
+        private System.Windows.Forms.CheckBox chkMatchCase;
         private System.Windows.Forms.Panel pnlMergeRows;
         private Controls.Control_ColumnSelect control_ColumnSelect;
     }

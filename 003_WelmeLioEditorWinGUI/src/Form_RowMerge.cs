@@ -29,6 +29,7 @@ namespace WelmeLio.Editor.WinGUI
         public bool SelectedRows { get => rbRowsSelected.Checked; set => rbRowsSelected.Checked = value; }
         public Column[] KeyColumns { get => control_ColumnSelect.SelectedColumns; set => control_ColumnSelect.SelectedColumns = value; }
         public string Separator => tbSperator.Text;
+        public bool MatchCase => chkMatchCase.Checked;
 
         private void Form_RowMerge_Load(object sender, EventArgs e)
         {
@@ -73,9 +74,9 @@ namespace WelmeLio.Editor.WinGUI
             var settings = ExecutionContext.Current.UserSettings.AddPath(@"Dialog\RowMerge");
 
             // Load runs after the designer values are set, so stored settings replace them. The
-            // fallbacks match the designer's "," and Text kind.
+            // fallbacks match the designer's "," and Characters kind.
             tbSperator.SeparatorText = settings.GetValue<string>("Separator", ",");
-            tbSperator.SeparatorClass = settings.GetValue<Control_Separator.Class>("SeparatorClass", Control_Separator.Class.Text);
+            tbSperator.SeparatorClass = settings.GetValue<Control_Separator.Class>("SeparatorClass", Control_Separator.Class.Characters);
         }
 
         private void Settings_Save()

@@ -9,7 +9,6 @@ using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.Controls;
 using WelmeLio.Core.Forms.Extensions;
-using WelmeLio.Core.Text.Collections;
 
 namespace WelmeLio.Editor.WinGUI.Controls
 {

@@ -16,8 +16,6 @@ using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.Extensions;
 using WelmeLio.Core.Forms.Windows;
-using WelmeLio.Core.Text.Helper;
-using WelmeLio.Core.Text.LineCollections;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsEditPanel;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.CommandFrame.Targets;

@@ -8,10 +8,8 @@ using WelmeLio.Core.Forms.Extensions;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.Collections;
-using WelmeLio.Core.Forms.CommandStructure.CommandElement;
 using WelmeLio.Editor.WinGUI.CommandFrame.Targets;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using Application = WelmeLio.Core.Forms.Extensions.Application;
 
 namespace WelmeLio.Editor.WinGUI.ControlsView
 	{

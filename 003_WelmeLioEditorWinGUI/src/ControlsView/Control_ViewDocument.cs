@@ -1,6 +1,5 @@
 using WelmeLio.Core.Forms;
 using WelmeLio.Core.Forms.CommandStructure;
-using WelmeLio.Core.Forms.Framework.CommandFrame.Framework;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
@@ -11,6 +10,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using WelmeLio.Editor.WinGUI.CommandFrame.Targets;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands;
 using WelmeLio.Editor.WinGUI.Code.Document;
 using WelmeLio.Editor.WinGUI.Code.Helper;
 using Editor.Shared.FormatList.Helper;

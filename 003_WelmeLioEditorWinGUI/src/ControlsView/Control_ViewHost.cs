@@ -5,21 +5,14 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using WelmeLio.Editor.WinGUI.Events;
 using WelmeLio.Core.DynamicTable.Interfaces;
-using WelmeLio.Core.IO.File;
-using WelmeLio.Core.Text.Serialisation;
-using WelmeLio.Core.DataTypes;
 using WelmeLio.Core.DynamicTable;
 using WelmeLio.Editor.WinGUI;
 using WelmeLio.Editor.WinGUI.ControlsView;
-using WelmeLio.Core.DynamicTable.Grid.EditorGrid.Columns;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.Settings;
-using WelmeLio.Editor.Forms;
 using WelmeLio.Windows.API.Helper;
 using WelmeLio.Editor.WinGUI.ControlsPanel;
-using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsGeneric;
-using WelmeLio.Editor.Shared.Controls;
 using WelmeLio.Core.Forms.CommandStructure;
 
 namespace WelmeLio.Editor.WinGUI.ControlsView

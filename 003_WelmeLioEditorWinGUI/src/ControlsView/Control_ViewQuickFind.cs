@@ -1,6 +1,5 @@
 using WelmeLio.Core.Forms;
 using WelmeLio.Core.Forms.CommandStructure;
-using WelmeLio.Core.Forms.Framework.CommandFrame.Framework;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using WelmeLio.Windows.API.API;
 using WelmeLio.Windows.API.Helper;
 
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
   /// <summary>
   /// Extinal Editor Program.

@@ -1,7 +1,7 @@
 using System;
 
 
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
 		/// <summary>
 		/// Describes a change to an editor command and, optionally, the position it affects.

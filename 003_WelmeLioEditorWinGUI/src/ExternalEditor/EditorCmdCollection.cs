@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
 	/// <summary>
 	///	The type of change that has occurred.
@@ -112,6 +112,15 @@ namespace WelmeLio.Editor.WinGUI.ExternalEditor
 		}
 		
 		private int _intChangeCount = 0;
+
+		/// <summary>
+		/// Counts a change that the collection itself did not see, so the menus built from it
+		/// are rebuilt.
+		/// </summary>
+		internal void NudgeChangeCount()
+		{
+			_intChangeCount++;
+		}
 		
 		/// <summary>
 		/// Adds a command object to the collection.

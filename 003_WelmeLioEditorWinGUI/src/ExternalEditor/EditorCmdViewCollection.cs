@@ -5,7 +5,7 @@ using System.ComponentModel;
 using WelmeLio.Core.Forms.Collections;
 using WelmeLio.Core.Forms.Drawing;
 
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
    /// <summary>
    /// An EditorCmdViweCollection is a class that provides display only access to an EditorCmdCollection.
@@ -133,4 +133,4 @@ namespace WelmeLio.Editor.WinGUI.ExternalEditor
       #endregion // Collection Event Handling
 
    } // public class EditorCmdViweCollection : List<EditorCmd>
-} // namespace WelmeLio.Editor.WinGUI.ExternalEditor
+} // namespace WelmeLio.Core.Forms.ExternalEditor

@@ -6,7 +6,7 @@
 using System;
 using System.Drawing;
 using WelmeLio.Core.Forms.Drawing;
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
    /// <summary>
    /// An EditorCmdView is a class that produces a read-only display representation of an EditorCmd.
@@ -118,4 +118,4 @@ namespace WelmeLio.Editor.WinGUI.ExternalEditor
       #endregion // Internal Members
 
    } // public class EditorCmdView
-} // namespace WelmeLio.Editor.WinGUI.ExternalEditor
+} // namespace WelmeLio.Core.Forms.ExternalEditor

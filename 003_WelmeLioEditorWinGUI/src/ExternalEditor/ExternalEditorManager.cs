@@ -5,7 +5,7 @@ using System.IO;
 using WelmeLio.Core.Threading;
 using API = WelmeLio.Windows.API.API;
 
-namespace WelmeLio.Editor.WinGUI.ExternalEditor
+namespace WelmeLio.Core.Forms.ExternalEditor
 {
    /// <summary>
    /// An ExternalEditorManager is a class that provides the developer with 
@@ -585,4 +585,4 @@ namespace WelmeLio.Editor.WinGUI.ExternalEditor
       #endregion // Thread Support
       
    } // class ExternalEditorManager
-} // namespace WelmeLio.Editor.WinGUI.ExternalEditor
+} // namespace WelmeLio.Core.Forms.ExternalEditor

@@ -7,7 +7,6 @@ using WelmeLio.ApplicationCore.Common;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using WelmeLio.Core.Architecture.Messaging;
 
 namespace WelmeLio.Editor.WinGUI.Forms
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using WelmeLio.Core.Settings;
-using WelmeLio.Editor.WinGUI.ExternalEditor;
+using WelmeLio.Core.Forms.ExternalEditor;
 
 namespace WelmeLio.Editor.WinGUI.SettingsSpecialised
 	{

@@ -11,7 +11,6 @@ using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.DynamicTable.ReportSource.RowManipulation;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.IO.Common;
 using WelmeLio.Core.Settings;
 using WelmeLio.Core.Text.TextFile;

@@ -1,7 +1,6 @@
 using System;
 using WelmeLio.ApplicationCore.Common;
 using WelmeLio.Core.DynamicTable.ReportSource;
-using WelmeLio.Core.Architecture.Disposal;
 using WelmeLio.Core.Architecture.Threading;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.Forms.ExternalEditor;
@@ -161,6 +160,26 @@ namespace WelmeLio.Editor.WinGUI.Code.ExternalEditor
 			// Manager events can arrive off the UI thread, so the update is marshalled to the
 			// forms thread before the document is touched.
 			ExecutionContext.Current.CallOnFormsThread(method, e);
+		}
+
+		/// <summary>
+		/// On the forms thread: a changed file is handed to the cell's update delegate, and the
+		/// extracted file of a closed editor is deleted.
+		/// </summary>
+		private void Sync_ProcessEditorChanged(ExternalEditorManager<CellHandleCached>.EditorEventArgs e)
+		{
+			CellHandleCached cellHandle = e.Editor.ID;
+
+			switch (e.Change)
+			{
+				case ExternalEditorManager<CellHandleCached>.EditorEventArgs.Edit.FileChanged:
+					cellHandle.EditorUpdateDelegate?.Invoke(cellHandle);
+					break;
+
+				case ExternalEditorManager<CellHandleCached>.EditorEventArgs.Edit.EditorClosed:
+					cellHandle.Close();
+					break;
+			}
 		}
 
 		#endregion

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WelmeLio.Core.Forms.GUI;
 using WelmeLio.Core.Architecture.Logging;
 using WelmeLio.Core.Architecture.Logging.Extentions;
 using WelmeLio.Editor.WinGUI.Properties;

@@ -9,6 +9,7 @@ using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewFilter;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands;
 
 // EDIT
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Targets
@@ -134,8 +135,8 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Targets
 			Add(typeof(Commands.CmdsView.CmdFindApp));
 			Add(typeof(Commands.CmdsView.CmdReplaceApp));
 
-			Add(typeof(Commands.CmdsView.CmdQuickFind));
-			Add(typeof(Commands.CmdsView.CmdSummary));
+			Add(typeof(CmdQuickFind));
+			Add(typeof(CmdSummary));
 			Add(typeof(Commands.CmdsView.CmdPagePerRow));
 
 			Add(typeof(CmdCellContentView));

@@ -2,14 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WelmeLio.ApplicationCore.Common;
-using WelmeLio.Core.Architecture.Security;
-using WelmeLio.Core.Data;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.Windows;
 using WelmeLio.Core.Settings;
 using WelmeLio.Core.Text;
-using WelmeLio.Core.Text.Serialisation;
 using WelmeLio.Editor.WinGUI.Properties;
 
 namespace WelmeLio.Editor.WinGUI.Forms.EditJob

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 using WelmeLio.ApplicationCore.Common;
 using WelmeLio.ApplicationCore.Forms;
-using WelmeLio.Core.DynamicTable.Grid.Extensions;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.Interfaces;
-using WelmeLio.Core.DynamicTable.Log;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.Extensions;
 using WelmeLio.Core.Forms.Windows;
@@ -15,7 +13,6 @@ using WelmeLio.Core.Settings;
 using WelmeLio.Core.Text;
 using WelmeLio.Core.Text.Splitter;
 using WelmeLio.Core.Text.Splitter.Interface;
-using WelmeLio.Editor.WinGUI.Extensions;
 
 namespace WelmeLio.Editor.WinGUI.Forms.EditJob
 {

@@ -9,7 +9,6 @@ using WelmeLio.Core.Forms.Windows;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
@@ -18,7 +17,6 @@ using WelmeLio.Core.Settings;
 using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.IO;
 using WelmeLio.Core.DynamicTable.Interfaces;
-using WelmeLio.Editor.Shared;
 using WelmeLio.Core.DynamicTable.ReportSource;
 
 namespace WelmeLio.Editor.WinGUI.Forms.EditJob

@@ -7,7 +7,6 @@ using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.Events;
 using WelmeLio.Core.DynamicTable.Extensions;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.Interfaces;

@@ -23,7 +23,6 @@ namespace WelmeLio.Editor.WinGUI.Forms.FillProcess
     using WelmeLio.Core.Settings;
     using WelmeLio.Editor.WinGUI.Forms.FillProcess.Editors;
 
-    using WelmeLio.Core.DynamicTable.Processor.Rows;
     using WelmeLio.Core.DynamicTable.Interfaces;
     using WelmeLio.Windows.API.Helper;
 

@@ -333,18 +333,18 @@ namespace WelmeLio.Editor.WinGUI.Forms.FormatList
             // source's enumeration order, so positions match only while both keep that order.
             switch (e.Change)
             {
-                case SeparatorFormatChangeType.Insert:
+                case SeparatorFormatChangeType.Added:
                     // The source must already hold the new format at e.Index when it raises
                     // Insert.
                     SeparatorFormat fsi = _editorCommands[e.Index];
                     Insert(e.Index, new SeparatorFormatView(fsi));
                     break;
-                case SeparatorFormatChangeType.Update:
+                case SeparatorFormatChangeType.Changed:
                     // Views read through to the format, so an update only needs to tell bound
                     // controls to refresh that row.
                     ItemChanged(e.Index);
                     break;
-                case SeparatorFormatChangeType.Remove:
+                case SeparatorFormatChangeType.Removed:
                     RemoveAt(e.Index);
                     break;
                 default:

@@ -5,9 +5,7 @@ using WelmeLio.Editor.WinGUI.ControlsView;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using WelmeLio.Editor.WinGUI.Forms.Controls.TextEditor.Project;
 using WelmeLio.Core.Settings;
-using WelmeLio.ApplicationCore.Forms.Managers.HelpManager;
 using WelmeLio.ApplicationCore.Common;
 
 namespace WelmeLio.Editor.WinGUI.Forms.Navigation

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using WelmeLio.ApplicationCore.Common.Licensing;
 using WelmeLio.Core.Architecture.Logging;
 using WelmeLio.Core.Architecture.Logging.Extentions;
-using WelmeLio.Core.Attributes;
 using WelmeLio.Core.DynamicTable.Events;
 using WelmeLio.Core.DynamicTable.ReportSource.Template;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;

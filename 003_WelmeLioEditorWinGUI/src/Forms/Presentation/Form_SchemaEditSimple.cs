@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using License = WelmeLio.ApplicationCore.Common.Licensing.License;
 using WelmeLio.Core.DynamicTable.Events;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
@@ -66,6 +67,11 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
         /// Leaves the selection unchanged when the column is not listed; otherwise exactly that
         /// item is selected.
         /// </summary>
+        /// <summary>
+        /// The licence the dialog runs under, as the layout editor has it.
+        /// </summary>
+        public License CurrentLicense { get; set; }
+
         public void SelectInitialColumn(Column colSelect)
         {
             var lviFind = FindColumn(colSelect);

@@ -3,14 +3,13 @@ using System.Text;
 using System.Windows.Forms;
 
 using WelmeLio.ApplicationCore.Common;
+using WelmeLio.Core.Forms.Background;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
-using WelmeLio.Core.Forms.Wizard;
 using WelmeLio.Core.Settings;
 using WelmeLio.Core.Text.TextFile;
 
 using WelmeLio.Core.DynamicTable.DataOperation.Interfaces;
 using WelmeLio.Core.DynamicTable.DataOperation.Output;
-using WelmeLio.Core.DynamicTable.GUI.ReportOutput;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.IO.Common;
 
@@ -112,6 +111,16 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
         _controlView = value;
       }
     } // Source
+
+    /// <summary>
+    /// The owner's task runner, and the file filter with its default index that the
+    /// destination page offers for separated and fixed-width text.
+    /// </summary>
+    public TaskCoordinator BackgroundTasks { get; set; }
+
+    public string CSVFileFilter { get; set; }
+
+    public int CSVFileIndex { get; set; }
 
     public bool IncludeColumns
     {

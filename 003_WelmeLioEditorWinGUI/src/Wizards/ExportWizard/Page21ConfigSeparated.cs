@@ -5,9 +5,8 @@ using WelmeLio.Core.Forms.Collections;
 using WelmeLio.Core.Text.TabularParser;
 using WelmeLio.Core.Text.Common;
 using WelmeLio.Core.Settings;
-using WelmeLio.Core.Threading.Background;
+using WelmeLio.Core.Architecture.Threading.Background;
 
-using WelmeLio.Core.DynamicTable.QueryEngine;
 using WelmeLio.Core.DynamicTable.DataOperation.Interfaces;
 using WelmeLio.Core.DynamicTable.DataOperation.Output;
 
@@ -117,7 +116,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
       {
          // Only a storage destination continues to the file settings page. For any other
          // destination null is returned as the next page.
-         if (WizardForm.DestinationPage == FormExportWizard.DestinationType.Storage)
+         if (WizardForm.DestinationPage.Storage == FormExportWizard.ExportStorage.File)
          {
             return typeof(Page31ConfigFile);
          }

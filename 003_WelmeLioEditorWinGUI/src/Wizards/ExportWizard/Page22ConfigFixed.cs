@@ -9,7 +9,7 @@ using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
 using WelmeLio.Core.Settings;
-using WelmeLio.Core.Threading.Background;
+using WelmeLio.Core.Architecture.Threading.Background;
 
 
 namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
@@ -121,7 +121,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
 				case FormExportWizard.ExportTarget.TextFixedWidth:
 					switch (WizardForm.DestinationPage.Storage)
 					{
-						case Page1Destination.StorageEnum.File: return typeof (Page31ConfigFile);
+						case FormExportWizard.ExportStorage.File: return typeof (Page31ConfigFile);
 					}
 					break;
 			}

@@ -1,7 +1,6 @@
 using WelmeLio.ApplicationCore.Common;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
 using WelmeLio.Core.Settings;
-using WelmeLio.Core.DynamicTable.GUI.ReportOutput;
 using WelmeLio.Core.DynamicTable.DataOperation.Interfaces;
 
 namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard

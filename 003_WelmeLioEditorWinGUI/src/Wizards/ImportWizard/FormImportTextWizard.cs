@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 using WelmeLio.ApplicationCore.Common;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
+using WelmeLio.Core.DynamicTable.GUI.Constant;
+using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
 using WelmeLio.Core.IO.Common;
@@ -66,6 +68,9 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 
         public MappingCollection Mappings => MappingsPage.Mappings;
 
+        /// <summary>Where the rows go in the destination; chosen on the mappings page.</summary>
+        public CellPlacement ImportPlacement => MappingsPage.Placement;
+
         public string FileName
         {
             get { return SourcePage.FileName; }
@@ -77,6 +82,16 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             get { return SourcePage.FileFilter; }
             set { SourcePage.FileFilter = value; }
         }
+
+        public bool ClipboardMode { set => SourcePage.Clipboard = value; }
+
+        public WelmeLio.Core.DynamicTable.Interfaces.IColumnCollection DestinationColumns
+        {
+            set { Mappings.Clear(); foreach (var column in value) Mappings.Add(column.Name, column.Ordinal); }
+        }
+
+        /// <summary>Largest cell read, in kilobytes; 0 keeps the reader's default.</summary>
+        public int MaxCellSize { private get; set; }
 
         #endregion // Public Properties
 
@@ -113,6 +128,8 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
                     reader = new CSVReader(stream, SeparatorsPage.Tokens, HasHeader);
                 }
             }
+            if (reader != null && MaxCellSize > 0)
+                reader.MaxCellBytes = MaxCellSize * 1024;
             return reader;
         }
 
@@ -288,6 +305,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             // This overrides the designer's value of 20 and raises ValueChanged, which refreshes
             // the preview during Load.
             nudPreviewLines.Value = s.GetValue<int>("PreviewLines", 30);
+            MappingsPage.Placement = s.GetValue<CellPlacement>("ImportPlacement", CellPlacement.Overwrite);
 
             // Fall back to the last import file, then to the documents folder.
             SourcePage.FileName = 
@@ -303,6 +321,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             WelmeLio.Core.Settings.Setting s = ((ExecutionContextCommon)(ExecutionContext.Current)).UserSettings.AddPath(@"Dialog\Import");
             s["HasHeader"] = cbHasHeader.Checked;
             s["PreviewLines"] = nudPreviewLines.Value;
+            s["ImportPlacement"] = MappingsPage.Placement;
             s["LastFile"] = SourcePage.FileName;
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using WelmeLio.ApplicationCore.Common;
 using WelmeLio.Core.Text.TabularParser;
-using WelmeLio.Core.Threading.Background;
+using WelmeLio.Core.Architecture.Threading.Background;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.Collections;

@@ -3,8 +3,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WelmeLio.Core.Text.TabularParser.Import;
-using WelmeLio.Core.Text.Stream;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
 using WelmeLio.Core.Text.TabularParser.Parser;
 

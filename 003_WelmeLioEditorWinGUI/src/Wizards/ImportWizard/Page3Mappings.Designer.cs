@@ -40,6 +40,8 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             this.dgvcMappedSource = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.llblClear = new System.Windows.Forms.LinkLabel();
             this.llblAutoDetect = new System.Windows.Forms.LinkLabel();
+            this.lblPlacement = new System.Windows.Forms.Label();
+            this.cbPlacement = new System.Windows.Forms.ComboBox();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
             this.splitContainer.SuspendLayout();
@@ -65,7 +67,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             // splitContainer.Panel2
             // 
             this.splitContainer.Panel2.Controls.Add(this.gbMappings);
-            this.splitContainer.Size = new System.Drawing.Size(620, 284);
+            this.splitContainer.Size = new System.Drawing.Size(620, 277);
             this.splitContainer.SplitterDistance = 259;
             this.splitContainer.SplitterWidth = 6;
             this.splitContainer.TabIndex = 14;
@@ -167,10 +169,35 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             this.llblAutoDetect.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.llblAutoDetect.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llblAutoDetect_LinkClicked);
             // 
+            // lblPlacement
+            // 
+            this.lblPlacement.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblPlacement.AutoSize = true;
+            this.lblPlacement.Location = new System.Drawing.Point(3, 283);
+            this.lblPlacement.Name = "lblPlacement";
+            this.lblPlacement.Size = new System.Drawing.Size(60, 13);
+            this.lblPlacement.TabIndex = 17;
+            this.lblPlacement.Text = "Place rows:";
+            // 
+            // cbPlacement
+            // 
+            this.cbPlacement.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.cbPlacement.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPlacement.Items.AddRange(new object[] {
+            WelmeLio.Core.DynamicTable.GUI.Constant.CellPlacement.Overwrite,
+            WelmeLio.Core.DynamicTable.GUI.Constant.CellPlacement.Insert,
+            WelmeLio.Core.DynamicTable.GUI.Constant.CellPlacement.Append});
+            this.cbPlacement.Location = new System.Drawing.Point(69, 279);
+            this.cbPlacement.Name = "cbPlacement";
+            this.cbPlacement.Size = new System.Drawing.Size(90, 21);
+            this.cbPlacement.TabIndex = 18;
+            // 
             // Page3Mappings
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.cbPlacement);
+            this.Controls.Add(this.lblPlacement);
             this.Controls.Add(this.llblClear);
             this.Controls.Add(this.llblAutoDetect);
             this.Controls.Add(this.splitContainer);
@@ -200,5 +227,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         private System.Windows.Forms.GroupBox gbMappings;
         private System.Windows.Forms.LinkLabel llblClear;
         private System.Windows.Forms.LinkLabel llblAutoDetect;
+        private System.Windows.Forms.Label lblPlacement;
+        private System.Windows.Forms.ComboBox cbPlacement;
     }
 }

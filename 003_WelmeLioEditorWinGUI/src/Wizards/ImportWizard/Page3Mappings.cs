@@ -7,10 +7,11 @@ using WelmeLio.Core.Forms;
 using WelmeLio.Core.Forms.Extensions;
 using WelmeLio.Core.Forms.Dialogs.Wizard;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
+using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.Text.Common;
-using WelmeLio.Core.Threading.Background;
+using WelmeLio.Core.Architecture.Threading.Background;
 
 namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 {
@@ -48,6 +49,15 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             {
                 return _mappingsDestination;
             }
+        }
+
+        /// <summary>
+        /// Where the rows go in the document: Overwrite, Insert or Append.
+        /// </summary>
+        public CellPlacement Placement
+        {
+            get { return cbPlacement.SelectedItem as CellPlacement? ?? CellPlacement.Overwrite; }
+            set { cbPlacement.SelectedItem = value; }
         }
 
         #endregion
@@ -342,7 +352,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             using (CSVReader reader = WizardForm.CreateBufferCSVReader())
             {
                 ImportFile iFile = new ImportFile(_tblPreview, reader);
-                iFile.ExecuteTask(WelmeLio.Core.Threading.Background.Monitor.Empty);
+                iFile.ExecuteTask(WelmeLio.Core.Architecture.Threading.Background.Monitor.Empty);
                 iFile.TransferResult(true);
             }
 
@@ -388,6 +398,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 
                 llblAutoDetect.Visible = false;
                 llblClear.Visible = false;
+                lblPlacement.Visible = cbPlacement.Visible = false;
 
                 gbPreview.Dock = DockStyle.Fill;
             }

@@ -48,7 +48,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain
             Form_Main idMain = (Form_Main)target.Control.FindForm();
 
             // Show the schema edit dialog, passing our new columns
-            using (Form_SchemaEdit dlgSchemaEdit = new Form_SchemaEdit())
+            using (Form_SchemaEditSimple dlgSchemaEdit = new Form_SchemaEditSimple())
             {
                 // Starts with _intColumns columns, which the schema dialog then edits in place.
                 // The same collection object is used when the document is created.

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.Forms.CommandStructure;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain

@@ -4,7 +4,6 @@ using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.DynamicTable.Interfaces;
-using WelmeLio.Core.DynamicTable.ReportSource.Mapping;
 using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using Editor.Shared;

@@ -1,4 +1,5 @@
 using WelmeLio.Core.Forms.CommandStructure;
+using WelmeLio.Editor.WinGUI.Forms.Presentation;
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain
 {
     /// <summary>

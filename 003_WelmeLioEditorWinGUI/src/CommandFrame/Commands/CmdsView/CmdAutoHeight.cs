@@ -1,7 +1,7 @@
 using WelmeLio.Core.DynamicTable.GUI.EditorGrid;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Editor.WinGUI.ViewControl;
+using WelmeLio.Editor.WinGUI.ControlsView;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 {

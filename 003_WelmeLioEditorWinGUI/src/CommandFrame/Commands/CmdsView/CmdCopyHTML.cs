@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using WelmeLio.ApplicationCore.Forms;
-using WelmeLio.ApplicationCore.Interfaces;
 using WelmeLio.Core.DynamicTable;
 using WelmeLio.Core.DynamicTable.DataOperation.Output;
-using WelmeLio.Core.DynamicTable.GUI.Enum;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.Grid.ReportOutput;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;

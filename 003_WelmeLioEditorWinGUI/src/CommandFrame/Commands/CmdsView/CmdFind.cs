@@ -1,6 +1,6 @@
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Editor.WinGUI.Panels;
-using WelmeLio.Editor.WinGUI.ViewControl;
+using WelmeLio.Editor.WinGUI.ControlsPanel;
+using WelmeLio.Editor.WinGUI.ControlsView;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 {

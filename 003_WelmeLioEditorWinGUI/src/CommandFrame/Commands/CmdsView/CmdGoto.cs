@@ -1,6 +1,7 @@
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Editor.WinGUI.ViewControl;
+using WelmeLio.Editor.WinGUI.ControlsView;
+using WelmeLio.Editor.WinGUI.Forms.Navigation;
 using System.Windows.Forms;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView

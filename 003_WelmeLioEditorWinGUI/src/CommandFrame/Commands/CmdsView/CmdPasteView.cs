@@ -3,12 +3,12 @@ using System;
 using System.Windows.Forms;
 
 using Editor.Shared.FormatList;
-using Editor.Shared.FormatList.File;
 
 using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Capture;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.TextTable.Shared;
@@ -16,7 +16,6 @@ using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.Forms.CommandStructure;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView

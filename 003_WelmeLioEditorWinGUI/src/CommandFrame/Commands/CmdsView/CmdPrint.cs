@@ -1,6 +1,6 @@
 using WelmeLio.Core.DynamicTable.Grid.ReportOutput;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
-using WelmeLio.Core.Exceptions;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.Extensions;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;

@@ -1,12 +1,10 @@
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.Grid.ReportOutput;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
-using WelmeLio.Core.Exceptions;
 using WelmeLio.Core.Forms;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.Forms.Dialogs.Printing;
-using WelmeLio.Core.Forms.Events;
 using WelmeLio.Core.Forms.Printing;
 using WelmeLio.Core.Forms.SettingsSpecialised;
 using WelmeLio.Editor.WinGUI.Code.SettingsSpecialised;

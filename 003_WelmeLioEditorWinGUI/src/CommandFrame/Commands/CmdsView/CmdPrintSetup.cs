@@ -1,5 +1,6 @@
 using WelmeLio.Core.DynamicTable.Grid.ReportOutput;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.Forms.Printing;

@@ -1,3 +1,4 @@
+using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Editor.WinGUI.ControlsView;

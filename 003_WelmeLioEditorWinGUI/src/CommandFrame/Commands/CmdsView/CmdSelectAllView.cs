@@ -6,6 +6,7 @@ using WelmeLio.Core.Forms.CommandStructure.Extension;
 
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 
 using WelmeLio.Editor.WinGUI.Forms;
 using WelmeLio.Core.Forms.CommandStructure;

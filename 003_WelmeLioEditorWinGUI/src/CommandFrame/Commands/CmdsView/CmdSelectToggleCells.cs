@@ -7,6 +7,7 @@ using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 {

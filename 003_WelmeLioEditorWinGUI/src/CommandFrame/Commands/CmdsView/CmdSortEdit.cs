@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
-using WelmeLio.Core.DynamicTable.ReportSource.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.RowManipulation;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;

@@ -4,14 +4,13 @@ using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Core.Forms.Command;
 
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 
 using WelmeLio.Core.Collections.IDCollection;
-using WelmeLio.Core.DynamicTable.ReportSource.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.RowManipulation;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView

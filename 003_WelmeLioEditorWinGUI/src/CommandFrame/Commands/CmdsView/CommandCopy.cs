@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
-using WelmeLio.Core.DynamicTable.Commands.Views.Edit;
-using WelmeLio.Core.DynamicTable.Execution;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
@@ -40,7 +39,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
         // The block takes the selection's shape so a paste can rebuild rows, columns or a cell
         // range.
         cb.UpdateShape(selectionContainer.Selection.Shape);
-        string output = Macro.ClipboardData.SaveCellBlock(cb);
+        string output = ClipboardData.SaveCellBlock(cb);
         // The internal block format is stored alongside text, so a paste inside the editor can
         // keep structure.
         dataObj.SetData("DynamicTable.CellBlock", output);
@@ -81,7 +80,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
         { Clipboard.SetDataObject(dataObj, true, 10, 10);
         }
         catch (Exception) 
-        { Macro.ClipboardData.ShowErrorMessage(selectionContainer.FindForm());
+        { ClipboardData.ShowErrorMessage(selectionContainer.FindForm());
           // Returning false after a clipboard failure keeps the failed copy from being treated as
           // done.
           return false;

@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
-using WelmeLio.Core.DynamicTable.Commands.Views.Edit;
-using WelmeLio.Core.DynamicTable.Execution;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
@@ -30,7 +29,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 
         selectionContainer.Selection.Capture(cb);
         cb.UpdateShape(selectionContainer.Selection.Shape);
-        string output = Macro.ClipboardData.SaveCellBlock(cb);
+        string output = ClipboardData.SaveCellBlock(cb);
         dataObj.SetData("DynamicTable.CellBlock", output);
         if (cb.CellCount == 1)
           output = cb.GetFormatedValue(0, 0);
@@ -52,7 +51,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
         { Clipboard.SetDataObject(dataObj, true, 10, 10);
         }
         catch (Exception) 
-        { Macro.ClipboardData.ShowErrorMessage(selectionContainer.FindForm());
+        { ClipboardData.ShowErrorMessage(selectionContainer.FindForm());
           return false;
         }
         // Every removal between BeginCapture and EndCapture is recorded as one edit capture for

@@ -1,5 +1,3 @@
-using WelmeLio.Core.DynamicTable.Commands.Views.Edit;
-using WelmeLio.Core.DynamicTable.Execution;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;

@@ -3,8 +3,6 @@ using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.Grid;
-using WelmeLio.Core.DynamicTable.DataOperation.Find;
-using WelmeLio.Core.DynamicTable.Execution;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Editor.WinGUI.Forms;
 using WelmeLio.Editor.WinGUI.Forms.Navigation;

@@ -4,7 +4,6 @@ using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.DynamicTable.Grid;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
-using WelmeLio.Core.DynamicTable.ReportSource.Schema;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 { public class CmdAutoHeightExpand : ICommand

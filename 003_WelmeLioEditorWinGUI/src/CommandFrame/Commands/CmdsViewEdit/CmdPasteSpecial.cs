@@ -8,7 +8,6 @@ using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Capture;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.Forms.CommandStructure;

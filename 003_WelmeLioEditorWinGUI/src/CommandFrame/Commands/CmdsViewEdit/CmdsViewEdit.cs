@@ -11,13 +11,11 @@ using WelmeLio.Core.DynamicTable.DataOperation.Input;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Extension;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Core.Forms.Windows.Dialogs;
 using WelmeLio.Core.Settings;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable;
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.Architecture.Threading.Background;
-using WelmeLio.Core.DynamicTable.DataOperation.Filters;
 using WelmeLio.ApplicationCore.Forms;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Editor.WinGUI.Forms;
@@ -557,7 +555,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit
             bool bResult = false;
 
             _frmMain = (Form_Main)target.Control.FindForm();
-            using (Form_SchemaEdit frmSchemaEdit = new Form_SchemaEdit())
+            using (Form_SchemaEditSimple frmSchemaEdit = new Form_SchemaEditSimple())
             {
                 ColumnCollection csColumns = null;
 

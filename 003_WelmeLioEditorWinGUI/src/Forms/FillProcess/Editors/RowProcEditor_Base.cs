@@ -1,6 +1,7 @@
 using WelmeLio.Core.DynamicTable.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using System.Windows.Forms;
+using View = WelmeLio.Core.DynamicTable.ReportSource.Views.View;
 
 namespace WelmeLio.Editor.WinGUI.Forms.FillProcess.Editors
 {

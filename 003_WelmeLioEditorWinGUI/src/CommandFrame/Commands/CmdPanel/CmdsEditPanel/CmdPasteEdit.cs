@@ -1,7 +1,6 @@
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Core.Forms.CommandStructure;
-using WelmeLio.Core.DynamicTable.Grid.Macro;
 using WelmeLio.Core.DynamicTable.Grid.Editors;
 using WelmeLio.Editor.WinGUI.ControlsPanel;
 

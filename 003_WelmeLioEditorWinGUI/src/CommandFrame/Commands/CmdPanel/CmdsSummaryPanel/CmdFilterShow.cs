@@ -8,7 +8,6 @@ using WelmeLio.Editor.WinGUI.ControlsPanel;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Core.Extensions;
 using WelmeLio.Core.DynamicTable.ReportSource;
-using WelmeLio.Core.DynamicTable.ReportSource.Selection;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsSummaryPanel
 {

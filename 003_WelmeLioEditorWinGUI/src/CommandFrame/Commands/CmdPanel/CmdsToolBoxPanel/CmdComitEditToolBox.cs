@@ -115,7 +115,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
             if (ctrlToolbox != null)
             {
                 // Disabled while the toolbox has no action mode.
-                return (ctrlToolbox.ActionMode == Control_PanelToolbox.ActionModes.None) ? CommandState.NotSet : CommandState.Enable;
+                return (ctrlToolbox.ActionMode == Control_PanelToolbox.Mode.None) ? CommandState.NotSet : CommandState.Enable;
             }
 
             return CommandState.NotSet;

@@ -4,7 +4,7 @@ using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Editor.Shared;
+using Shared;
 
 using WelmeLio.Core.DynamicTable.Extensions;
 

@@ -7,7 +7,7 @@ using WelmeLio.Core.DynamicTable.ReportSource.Views;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
-using WelmeLio.Editor.Shared;
+using Shared;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.CellCommands
 {

@@ -6,7 +6,7 @@ using WelmeLio.Core.Forms.CommandStructure;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 using WelmeLio.Core.DynamicTable.Extensions;
 
-using WelmeLio.Editor.Shared;
+using Shared;
 
 namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.CellCommands
 {

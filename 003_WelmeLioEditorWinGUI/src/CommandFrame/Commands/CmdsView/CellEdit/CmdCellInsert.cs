@@ -1,7 +1,6 @@
 using System;
 
 using WelmeLio.Core.Architecture.Threading.Background;
-using WelmeLio.Core.DynamicTable.CellImplementations;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;

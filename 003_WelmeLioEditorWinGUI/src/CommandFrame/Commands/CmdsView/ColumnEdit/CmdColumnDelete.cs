@@ -1,4 +1,3 @@
-using WelmeLio.Core.DynamicTable.CellImplementations;
 using WelmeLio.Core.DynamicTable.Extensions;
 using WelmeLio.Core.DynamicTable.Grid.Interfaces;
 using WelmeLio.Core.DynamicTable.ReportSource.Capture;

@@ -1,0 +1,8 @@
+namespace WelmeLio.Core.Forms.Controls.DocumentPreview
+{
+    public enum ContentDisplayType
+    {
+        Text,
+        HTML
+    }
+}

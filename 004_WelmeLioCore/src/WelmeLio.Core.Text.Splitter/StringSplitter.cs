@@ -1,0 +1,17 @@
+using System;
+using WelmeLio.Core.Text.Splitter.Interface;
+
+namespace WelmeLio.Core.Text.Splitter
+{
+    /// <summary>Splits at each occurrence of a literal separator, matching case.</summary>
+    public class StringSplitter : ISplitterToken
+    {
+        private readonly string _separator;
+
+        public StringSplitter(string separator) => _separator = separator;
+
+        /// <summary>An empty separator leaves the text whole.</summary>
+        public string[] Split(string text) =>
+            string.IsNullOrEmpty(_separator) ? new[] { text } : text.Split(new[] { _separator }, StringSplitOptions.None);
+    }
+}
