@@ -117,8 +117,14 @@ namespace Editor.Tests.Commands
 
             // The target holding the focus comes first.
             form.Show();
-            form.TextA.Focus();
-            Application.DoEvents();
+            form.Activate();
+            // The window system may take a moment to give the new window the focus.
+            for (var i = 0; i < 50 && !form.PanelA.ContainsFocus; i++)
+            {
+                form.TextA.Focus();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
             Assert.True(form.PanelA.ContainsFocus);
             form.Press(Keys.Control | Keys.Return);
             Assert.Equal(typeof(CmdProbeA), CmdProbe.LastType);
