@@ -331,22 +331,35 @@ namespace WelmeLio.Editor.WinGUI.ControlsView
 
         private void Control_ViewHost_Enter(object sender, EventArgs e)
         {
-            // An open edit panel takes focus in preference to the view.
-            Control_PanelEdit pnlEdit = this._Panel as Control_PanelEdit;
-            if (pnlEdit != null)
+            // Mono's ActiveControl raises Enter on this host again before it takes the new
+            // control; the flag keeps that from recursing.
+            if (this._bEntering) return;
+            this._bEntering = true;
+            try
             {
-                this.ActiveControl = pnlEdit;
-            }
-            else
-            {
-                Control_View ctlReport = this._ReportView;
-                if (ctlReport != null)
+                // An open edit panel takes focus in preference to the view.
+                Control_PanelEdit pnlEdit = this._Panel as Control_PanelEdit;
+                if (pnlEdit != null)
                 {
-                    this.ActiveControl = ctlReport;
-                    ctlReport.Activated();
+                    this.ActiveControl = pnlEdit;
+                }
+                else
+                {
+                    Control_View ctlReport = this._ReportView;
+                    if (ctlReport != null)
+                    {
+                        this.ActiveControl = ctlReport;
+                        ctlReport.Activated();
+                    }
                 }
             }
+            finally
+            {
+                this._bEntering = false;
+            }
         }
+
+        private bool _bEntering;
 
         private void View_Enter(object sender, EventArgs e)
         {
