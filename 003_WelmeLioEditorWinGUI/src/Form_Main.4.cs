@@ -796,6 +796,9 @@ namespace WelmeLio.Editor.WinGUI
                 }
             }
 
+            // Mono's tab control fails when the page that holds the focus is removed as its last
+            // page, so the focus moves to the tab strip first.
+            if (tcViews.ContainsFocus) tcViews.Focus();
             while (tcpClosing.Count > 0)
                 tcViews.TabPages.Remove(tcpClosing.Pop());
         }

@@ -50,6 +50,9 @@ namespace WelmeLio.Editor.WinGUI {
 
                 cfRemove.ClosePanel();
                 cfRemove.ReportViewType = null;
+                // Mono's tab control fails when the page that holds the focus is removed as its
+                // last page, so the focus moves to the tab strip first.
+                if (tpSelected.ContainsFocus) tcViews.Focus();
                 tcViews.TabPages.Remove(tpSelected);
                 // The tab strip is redrawn at once rather than left for a later paint, so the
                 // removed tab does not linger on screen.

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WelmeLio.ApplicationCore.Forms;
+using WelmeLio.Editor.WinGUI;
+
+namespace Editor.Tests.Program
+{
+    /// <summary>
+    /// The editor as its Main starts it (the program's own ExecutionContext, its settings, its
+    /// first window and message loop), on a thread of its own over a temporary user data folder.
+    /// The test drives it through <see cref="Ui"/>, which runs code on that thread.
+    /// </summary>
+    public sealed class EditorSession : IDisposable
+    {
+        private readonly Thread _thread;
+        private readonly ManualResetEventSlim _started = new();
+        private Exception _failure;
+
+        private EditorSession(string configHome, string[] args)
+        {
+            ConfigHome = configHome;
+            // Mono takes the application data folder from XDG_CONFIG_HOME.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            _thread = new Thread(() => RunProgram(args)) { IsBackground = true };
+            _thread.SetApartmentState(ApartmentState.STA);
+            _thread.Start();
+            if (!_started.Wait(30000) || _failure != null) throw new InvalidOperationException("The editor did not start", _failure);
+            WaitIdle();
+        }
+
+        /// <summary>A new temporary folder, for settings and documents.</summary>
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "EditorSession-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>Starts the editor with the command line given, over a new settings folder.</summary>
+        public static EditorSession Start(params string[] args) => new(NewFolder(), args);
+
+        /// <summary>Starts the editor again over the settings folder of an earlier session.</summary>
+        public static EditorSession Restart(string configHome, params string[] args) => new(configHome, args);
+
+        public string ConfigHome { get; }
+
+        public WelmeLio.Editor.WinGUI.ExecutionContext Context => WelmeLio.Editor.WinGUI.ExecutionContext.Current;
+
+        /// <summary>The first of the program's windows.</summary>
+        public Form_Main MainForm => Ui(() => (Form_Main)Context.Forms[0]);
+
+        public bool Finished => !_thread.IsAlive;
+
+        public T Ui<T>(Func<T> code)
+        {
+            var form = Ui0();
+            return form.InvokeRequired ? (T)form.Invoke(code) : code();
+        }
+
+        public void Ui(Action code) => Ui(() => { code(); return 0; });
+
+        /// <summary>Runs a command through the window's broker, as its menu item does, and waits for its work.</summary>
+        public bool Execute(Type command, params object[] args)
+        {
+            var result = Ui(() => MainForm.CommandBroker.Execute(command, args));
+            WaitIdle();
+            return result;
+        }
+
+        /// <summary>Waits until no background task of the program's windows runs.</summary>
+        public void WaitIdle()
+        {
+            for (var i = 0; i < 600; i++)
+            {
+                var busy = Ui(() => Context.Forms.Cast<Form>().Any(f => f is Form_Main m && m.BackgroundTasks.CurrentTask != null));
+                if (!busy) return;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("The editor stayed busy");
+        }
+
+        /// <summary>Closes every window and waits until the program has ended (settings written).</summary>
+        public void Dispose()
+        {
+            if (_thread.IsAlive)
+            {
+                Ui(() => { foreach (var form in Context.Forms.Cast<Form>().ToArray()) form.Close(); });
+                _thread.Join(30000);
+            }
+        }
+
+        private Form Ui0()
+        {
+            var forms = Context?.Forms;
+            if (forms == null || forms.Count == 0) throw new InvalidOperationException("The editor has no window");
+            return forms[0];
+        }
+
+        private void RunProgram(string[] args)
+        {
+            try
+            {
+                // As Embedded_Main does before it runs the program.
+                Application.EnableVisualStyles();
+                var context = (ExecutionContextForm)Activator.CreateInstance(typeof(WelmeLio.Editor.WinGUI.ExecutionContext), true);
+                // The program runs as Main runs it, only without handing over to another instance.
+                Application.Idle += SignalStarted;
+                typeof(ExecutionContextForm).GetMethod("Run", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(context, new object[] { InstanceMode.MultipleInstance, args });
+            }
+            catch (Exception ex)
+            {
+                _failure = ex;
+                _started.Set();
+            }
+        }
+
+        private void SignalStarted(object sender, EventArgs e)
+        {
+            Application.Idle -= SignalStarted;
+            _started.Set();
+        }
+    }
+}
