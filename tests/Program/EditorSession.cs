@@ -83,12 +83,26 @@ namespace Editor.Tests.Program
             throw new TimeoutException("The editor stayed busy");
         }
 
-        /// <summary>Closes every window and waits until the program has ended (settings written).</summary>
+        /// <summary>
+        /// Closes every window, dropping unsaved changes so that no save prompt waits, and waits
+        /// until the program has ended (settings written).
+        /// </summary>
         public void Dispose()
         {
             if (_thread.IsAlive)
             {
-                Ui(() => { foreach (var form in Context.Forms.Cast<Form>().ToArray()) form.Close(); });
+                Ui(() =>
+                {
+                    foreach (var form in Context.Forms.Cast<Form>().ToArray())
+                    {
+                        if (form is Form_Main main)
+                        {
+                            main.CommandBroker.UndoStack.Clear();
+                            main.Document?.Document?.ResetDirty();
+                        }
+                        form.Close();
+                    }
+                });
                 _thread.Join(30000);
             }
         }
