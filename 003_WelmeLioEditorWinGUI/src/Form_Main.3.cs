@@ -750,8 +750,9 @@ namespace WelmeLio.Editor.WinGUI
 		private void tcViews_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Views are updated only when tab pages exist; a change with no pages left does
-            // nothing.
-            if (this.tcViews.TabPages.Count > 0)
+            // nothing. Mono also raises it while the first document page is being added, before
+            // its host is set; the caller updates the views after that.
+            if (this.tcViews.TabPages.Count > 0 && !(this.HaveDocument() && this.GetCurrentHost() == null))
 			{
                 this.UpdateCurrentView();
                 this.UpdateCurrentViewPosition();

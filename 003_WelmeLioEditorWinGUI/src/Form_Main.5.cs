@@ -51,8 +51,10 @@ namespace WelmeLio.Editor.WinGUI {
                 cfRemove.ClosePanel();
                 cfRemove.ReportViewType = null;
                 // Mono's tab control fails when the page that holds the focus is removed as its
-                // last page, so the focus moves to the tab strip first.
-                if (tpSelected.ContainsFocus) tcViews.Focus();
+                // last page, so the focus moves to the tab strip first. It is set as the form's
+                // active control: Focus alone leaves that inside the page, and Mono then selects
+                // the emptied tab strip during the removal.
+                if (tpSelected.ContainsFocus || tpSelected.Contains(ActiveControl)) ActiveControl = tcViews;
                 tcViews.TabPages.Remove(tpSelected);
                 // The tab strip is redrawn at once rather than left for a later paint, so the
                 // removed tab does not linger on screen.
@@ -152,7 +154,9 @@ namespace WelmeLio.Editor.WinGUI {
                 sbpStatus.Text = "Source: " + currentView.ReportView.DataView.Name;
                 PagePerRow_ChangeSource();
                 CellShift_ChangeSource();
-                ActiveControl = currentView;
+                // Mono moves the focus to the host itself even when it is already inside it, which
+                // takes it out of the quick find box after each key typed there.
+                if (!currentView.ContainsFocus) ActiveControl = currentView;
             } else {
                 sbpStatus.Text = "No source";
 

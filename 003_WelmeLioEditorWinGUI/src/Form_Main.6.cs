@@ -229,7 +229,7 @@ namespace WelmeLio.Editor.WinGUI
             CommandBroker.SourceControls.Add(miViewFontSizePlus, typeof(CmdZoomIn));
             CommandBroker.SourceControls.Add(miViewQuickFind, typeof(CmdQuickFind));
             CommandBroker.SourceControls.Add(miViewEditPanel, typeof(CmdEditPanel));
-            CommandBroker.SourceControls.Add(miViewEditWith, typeof(CmdEditPanel));
+            CommandBroker.SourceControls.Add(miViewEditWith, typeof(CmdEditExternal_Menu));
             CommandBroker.SourceControls.Add(miViewToolBox, typeof(CmdToolBox));
             CommandBroker.SourceControls.Add(miViewSummary, typeof(CmdSummary));
             CommandBroker.SourceControls.Add(miViewColumns, typeof(CmdLayoutEdit));

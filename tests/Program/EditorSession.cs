@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,8 +17,13 @@ namespace Editor.Tests.Program
     /// </summary>
     public sealed class EditorSession : IDisposable
     {
-        private readonly Thread _thread;
+        // Every session runs on this one thread: under Mono the quit that ends a message loop goes
+        // to the queue of the process's first windows thread, so a later thread's loop never ends.
+        private static readonly BlockingCollection<Action> s_programs = new();
+        private static readonly Thread s_thread = StartThread();
+
         private readonly ManualResetEventSlim _started = new();
+        private readonly ManualResetEventSlim _ended = new();
         private Exception _failure;
 
         private EditorSession(string configHome, string[] args)
@@ -25,9 +31,11 @@ namespace Editor.Tests.Program
             ConfigHome = configHome;
             // Mono takes the application data folder from XDG_CONFIG_HOME.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
-            _thread = new Thread(() => RunProgram(args)) { IsBackground = true };
-            _thread.SetApartmentState(ApartmentState.STA);
-            _thread.Start();
+            s_programs.Add(() =>
+            {
+                RunProgram(args);
+                _ended.Set();
+            });
             if (!_started.Wait(30000) || _failure != null) throw new InvalidOperationException("The editor did not start", _failure);
             WaitIdle();
         }
@@ -53,7 +61,7 @@ namespace Editor.Tests.Program
         /// <summary>The first of the program's windows.</summary>
         public Form_Main MainForm => Ui(() => (Form_Main)Context.Forms[0]);
 
-        public bool Finished => !_thread.IsAlive;
+        public bool Finished => _ended.IsSet;
 
         public T Ui<T>(Func<T> code)
         {
@@ -89,7 +97,7 @@ namespace Editor.Tests.Program
         /// </summary>
         public void Dispose()
         {
-            if (_thread.IsAlive)
+            if (!Finished)
             {
                 Ui(() =>
                 {
@@ -103,8 +111,19 @@ namespace Editor.Tests.Program
                         form.Close();
                     }
                 });
-                _thread.Join(30000);
+                _ended.Wait(30000);
             }
+        }
+
+        private static Thread StartThread()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (var program in s_programs.GetConsumingEnumerable()) program();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
         }
 
         private Form Ui0()

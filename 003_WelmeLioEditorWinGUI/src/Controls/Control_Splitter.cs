@@ -42,11 +42,12 @@ namespace WelmeLio.Editor.WinGUI.Controls
 			InitializeComponent();
 
             // The combo box lists this enum. SelectedValue returns the Value member of each entry
-            // and the list shows Name.
-            cbClass.DataSource = new ListEntryCollection(typeof(Control_Splitter.Class));
-
+            // and the list shows Name. The members are set first: Mono selects the first entry as
+            // soon as the source is set, and the selection handler reads SelectedValue.
             cbClass.ValueMember = "Value";
             cbClass.DisplayMember = "Name";
+
+            cbClass.DataSource = new ListEntryCollection(typeof(Control_Splitter.Class));
 
         }
 

@@ -433,12 +433,12 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
         private void UpdateGUI()
         {
             Column colSummarize = cbSummaryColumn.SelectedValue as Column;
-            Column.StorageType columnType = Column.StorageType.Text;
+            Column.StorageType columnType = Column.StorageType.String;
 
             if (colSummarize != null)
                 columnType = colSummarize.ColumnType;
 
-            if(columnType == Column.StorageType.Text)
+            if(columnType == Column.StorageType.String)
                 cbColumnType.Enabled = true;
             else
             {
@@ -532,7 +532,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
         {
             View viewSource;
             Column[] col;
-            Column.StorageType columnType = Column.StorageType.Text;
+            Column.StorageType columnType = Column.StorageType.String;
 
             if(ReportView == null)
                 return;
@@ -562,7 +562,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
                             _tableSummary.Columns.AddCopy("For: " + col[i].Name, col[i]);
                     }
                     else
-                        _tableSummary.Columns.Add("Column", Column.StorageType.Text);
+                        _tableSummary.Columns.Add("Column", Column.StorageType.String);
 
                     _tableSummary.Columns.Add("Count", Column.StorageType.Integer);
                     _tableSummary.Columns.Add("Weight", Column.StorageType.Decimal);
@@ -577,7 +577,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
                     // and they skip Average and Total when those columns are absent.
                     switch(columnType)
                     {
-                        case Column.StorageType.Text:
+                        case Column.StorageType.String:
                             _tableSummary.Columns.Add("Minimum Length", Column.StorageType.Integer);
                             _tableSummary.Columns.Add("Maximum Length", Column.StorageType.Integer);
                             break;
@@ -636,7 +636,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
 
             View sourceView = ReportView.DataView;
 
-            Column.StorageType columnType = Column.StorageType.Text;
+            Column.StorageType columnType = Column.StorageType.String;
             object objValue;
             Row rwCommon;
 
@@ -822,7 +822,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
 
             View sourceView = ReportView.DataView;
 
-            Column.StorageType columnType = Column.StorageType.Text;
+            Column.StorageType columnType = Column.StorageType.String;
             object objValue;
             Row rwCommon;
             Dictionary<Column, Row> dictChangeOf = null;

@@ -6,6 +6,8 @@ namespace WelmeLio.ApplicationCore.Forms.Controls
     /// <summary>A strip at the top of a window telling about the lite edition's limits; hidden while empty.</summary>
     public class EvaluationBanner : Label
     {
+        private bool _shown;
+
         public EvaluationBanner()
         {
             Dock = DockStyle.Top;
@@ -20,7 +22,18 @@ namespace WelmeLio.ApplicationCore.Forms.Controls
         public void ShowEvalMessage(string text)
         {
             if (Text != text) Text = text;
-            Visible = !string.IsNullOrEmpty(text);
+            var show = !string.IsNullOrEmpty(text);
+            Visible = show;
+            if (show == _shown || Parent == null) return;
+            _shown = show;
+            // Docked siblings make room by themselves; content anchored top and bottom below the
+            // bars moves down under the strip while it shows.
+            var offset = show ? Height : -Height;
+            foreach (Control control in Parent.Controls)
+            {
+                if (control.Dock == DockStyle.None && (control.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom))
+                    control.SetBounds(control.Left, control.Top + offset, control.Width, control.Height - offset);
+            }
         }
     }
 }

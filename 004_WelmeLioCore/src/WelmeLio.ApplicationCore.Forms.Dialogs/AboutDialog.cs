@@ -16,7 +16,8 @@ namespace WelmeLio.ApplicationCore.Forms.Dialogs
     public class AboutDialog : Form
     {
         private readonly PictureBox _logo = new() { Dock = DockStyle.Left, Width = 80, SizeMode = PictureBoxSizeMode.CenterImage };
-        private readonly LinkLabel _message = new() { Dock = DockStyle.Fill, Padding = new Padding(8) };
+        // No padding: Mono clips a padded LinkLabel's text.
+        private readonly LinkLabel _message = new() { Dock = DockStyle.Fill };
         private readonly Label _title = new() { Dock = DockStyle.Top, Height = 44, Padding = new Padding(8), Font = new Font(SystemFonts.DefaultFont.FontFamily, 12f, FontStyle.Bold) };
 
         public AboutDialog()

@@ -287,21 +287,40 @@ namespace WelmeLio.Core.DynamicTable.Extensions
             });
         }
 
-        /// <summary>Splits the split column of each row into the target columns, part i into column i.</summary>
+        /// <summary>
+        /// Splits the split column of each row: part i goes to target column i, the rest of the text
+        /// (unsplit) to the final column, the last of TargetColumns. A null target is a new column
+        /// after the split column; a null final column is added when some row has text left over.
+        /// </summary>
         public static void ColumnSplit(IMonitor monitor, ColumnSplitParams p)
         {
             var view = p.View;
             var rows = view.Rows.ToList();
+            var targets = p.TargetColumns.Take(p.TargetColumns.Length - 1).ToArray();
+            var final = p.TargetColumns[p.TargetColumns.Length - 1];
+            var at = view.Columns.IndexOf(p.SplitColumn) + 1;
             monitor.Initialise(rows.Count);
             Bulk(view, () =>
             {
+                for (var c = 0; c < targets.Length; c++) targets[c] = targets[c] ?? view.ColumnAdd(at++);
                 for (var i = 0; i < rows.Count && monitor.IsExecuting(); i++)
                 {
                     var row = rows[i];
-                    IEnumerable<string> parts = p.SplitOn.Split(p.SplitColumn.FormatValueForEdit(row[p.SplitColumn]));
-                    if (p.SkipEmpty) parts = parts.Where(t => t.Length > 0);
-                    var list = parts.ToList();
-                    for (var c = 0; c < p.TargetColumns.Length; c++) Put(row, p.TargetColumns[c], c < list.Count ? list[c] : null);
+                    var rest = p.SplitColumn.FormatValueForEdit(row[p.SplitColumn]);
+                    foreach (var target in targets)
+                    {
+                        string part = null;
+                        while (part == null && rest != null)
+                        {
+                            var parts = p.SplitOn.Split(rest, 2);
+                            part = p.SkipEmpty && parts[0].Length == 0 ? null : parts[0];
+                            rest = parts.Length > 1 ? parts[1] : null;
+                        }
+                        Put(row, target, part);
+                    }
+                    if (p.SkipEmpty && rest?.Length == 0) rest = null;
+                    if (final == null && rest != null) final = view.ColumnAdd(at);
+                    if (final != null) Put(row, final, rest);
                     monitor.UpdateProgress(i + 1);
                 }
             });

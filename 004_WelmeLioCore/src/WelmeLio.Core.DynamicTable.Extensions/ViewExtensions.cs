@@ -141,17 +141,18 @@ namespace WelmeLio.Core.DynamicTable.Extensions
         public static void RangeShiftLeft(this IReportSource source, CellRect range, bool rotate, int count) => Shift(source, range, rotate, -count, false);
 
         /// <summary>
-        /// Writes the block with its top left at the cell, adding rows past the end. With shift the
-        /// cells already there (in the block's columns, down to the last row) first move down to
-        /// make room. With transparent, empty block cells leave the cells under them unchanged.
+        /// Writes the block with its top left at the cell, adding rows past the end. With overwrite
+        /// it goes over the cells there; without, those cells (in the block's columns, down to the
+        /// last row) first move down to make room. With transparent, empty block cells leave the
+        /// cells under them unchanged.
         /// </summary>
-        public static void RangeInsert(this IReportSource source, Cell at, CellBlock block, bool shift, bool transparent) => Edit(source, view =>
+        public static void RangeInsert(this IReportSource source, Cell at, CellBlock block, bool overwrite, bool transparent) => Edit(source, view =>
         {
             var height = block.Rows.Count;
             var width = Math.Min(block.Columns.Count, view.Columns.Count - at.Column);
             if (height == 0 || width <= 0) return;
             var existing = view.Rows.Count;
-            if (shift && at.Row < existing)
+            if (!overwrite && at.Row < existing)
             {
                 view.Rows.InsertNew(existing, height);
                 Shift(view, new CellRect(at.Row, view.Rows.Count - 1, at.Column, at.Column + width - 1), false, height, true);

@@ -17,11 +17,9 @@ namespace WelmeLio.Core.DynamicTable.GUI.Constant
         End,
         Insert,
         InsertBelow,
-        /// <summary>As NA, keeping the line breaks of pasted text.</summary>
+        /// <summary>As NA, but empty pasted cells leave the cells under them unchanged.</summary>
         NewLines,
         Overwrite,
-        /// <summary>Appends pasted cells, leaving empty pasted cells out.</summary>
-        RB_TransparentAppend,
 
         /// <summary>Appending to the end, whatever the selection.</summary>
         Absolute = BondEnd,
@@ -30,5 +28,7 @@ namespace WelmeLio.Core.DynamicTable.GUI.Constant
         RB_Before = Before,
         RB_After = After,
         RB_Append = BondEnd,
+        /// <summary>The transparent paste: NewLines, which the paste passes on as its transparent flag.</summary>
+        RB_TransparentAppend = NewLines,
     }
 }

@@ -50,6 +50,8 @@ namespace WelmeLio.Core.DynamicTable.Grid.EditorGrid
             int last = firstRow + Math.Max(1, count) - 1;
             SetSelection(SelectionKind.Rows, new CellRect(firstRow, last, 0, _cols - 1),
                 firstRow, Math.Max(_curCol, 0), last, Math.Max(_curCol, 0));
+            // Go to Row selects the row it goes to, so the row is brought into view.
+            EnsureRowVisible(firstRow);
         }
 
         public void SelectColumns(int firstColumn, int count)
@@ -58,6 +60,7 @@ namespace WelmeLio.Core.DynamicTable.Grid.EditorGrid
             int row = Math.Max(_firstRow, 0);
             SetSelection(SelectionKind.Columns, new CellRect(0, _rows - 1, firstColumn, last),
                 row, firstColumn, row, last);
+            EnsureColumnVisible(firstColumn);
         }
 
         public void SelectColumn(Column column)

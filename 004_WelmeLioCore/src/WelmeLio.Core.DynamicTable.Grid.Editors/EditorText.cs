@@ -11,11 +11,13 @@ namespace WelmeLio.Core.DynamicTable.Grid.Editors
     public class EditorText : TextBox, ICellEditor
     {
         private bool _formMode = true;
-        private bool _loading;
         private int _minimumHeightLines = 1;
         private int _lastSelectionLength;
         // The line break the loaded value used; the text box itself works with CR LF.
         private string _lineBreak = Environment.NewLine;
+        // A null value loaded (an empty cell, or cells of differing values) comes back null while
+        // the text stays empty, so an untouched editor reads as unchanged.
+        private bool _loadedNull;
 
         public EditorText()
         {
@@ -25,9 +27,10 @@ namespace WelmeLio.Core.DynamicTable.Grid.Editors
         /// <summary>The text, with the line breaks of the value that was loaded.</summary>
         public object CellValue
         {
-            get => Text.Replace("\r\n", "\n").Replace("\n", _lineBreak);
+            get => _loadedNull && TextLength == 0 ? null : Text.Replace("\r\n", "\n").Replace("\n", _lineBreak);
             set
             {
+                _loadedNull = value == null || value is DBNull;
                 var text = value?.ToString() ?? string.Empty;
                 _lineBreak = text.Contains("\r\n") ? "\r\n" : text.Contains("\n") ? "\n" : Environment.NewLine;
                 if (text.Contains("\n"))
@@ -36,9 +39,8 @@ namespace WelmeLio.Core.DynamicTable.Grid.Editors
                     if (!Multiline)
                         SetMultiline(true);
                 }
-                _loading = true;
+                // Raises ValueChanged too: the panels show the loaded text's length from it.
                 Text = text;
-                _loading = false;
                 CheckSelectionLength();
             }
         }
@@ -117,8 +119,7 @@ namespace WelmeLio.Core.DynamicTable.Grid.Editors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (!_loading)
-                ValueChanged?.Invoke(this, EventArgs.Empty);
+            ValueChanged?.Invoke(this, EventArgs.Empty);
             CheckSelectionLength();
         }
 

@@ -46,11 +46,11 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.RowManipulation
 
         public RowSort Clone() => new RowSort(new List<KeyValuePair<Column, Direction>>(_keys));
 
-        /// <summary>The sort with column added ascending as the most significant key.</summary>
-        public static RowSort operator +(RowSort sort, Column column) => sort.AddTop(column, Direction.Ascending);
+        /// <summary>The sort with column added ascending as the most significant key (a null sort counts as empty).</summary>
+        public static RowSort operator +(RowSort sort, Column column) => (sort ?? Empty).AddTop(column, Direction.Ascending);
 
-        /// <summary>The sort with column added descending as the most significant key.</summary>
-        public static RowSort operator %(RowSort sort, Column column) => sort.AddTop(column, Direction.Descending);
+        /// <summary>The sort with column added descending as the most significant key (a null sort counts as empty).</summary>
+        public static RowSort operator %(RowSort sort, Column column) => (sort ?? Empty).AddTop(column, Direction.Descending);
 
         public static bool operator ==(RowSort a, RowSort b) => a is null ? b is null : a.Equals(b);
 

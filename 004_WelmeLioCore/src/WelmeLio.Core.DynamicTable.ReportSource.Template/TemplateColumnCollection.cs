@@ -83,7 +83,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.Template
         /// <summary>New columns from the template; entries without a name are left out and counted in discarded.</summary>
         public ColumnCollection ToColumns(ref int discarded)
         {
-            var columns = new ColumnCollection(_entries.Count);
+            var columns = new ColumnCollection();
             foreach (var e in _entries)
             {
                 if (string.IsNullOrEmpty(e.Name))

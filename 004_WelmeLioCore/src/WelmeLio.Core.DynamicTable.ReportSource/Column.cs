@@ -107,12 +107,11 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
             ReadOnly = properties.ReadOnly;
         }
 
-        /// <summary>The value converted to this column's type. Throws FormatException when it cannot be.</summary>
-        internal object ConvertValue(object value)
-        {
-            if (TryConvertType(value, out var converted)) return converted;
-            throw new FormatException($"'{value}' is not a valid {_type} value for column '{_name}'.");
-        }
+        /// <summary>
+        /// The value converted to this column's type. A value that does not convert (text typed or read
+        /// into a number column) is kept as it is, so the cell shows and saves what it was given.
+        /// </summary>
+        internal object ConvertValue(object value) => TryConvertType(value, out var converted) ? converted : value;
 
         public bool TryConvertType(object value, out object converted) => _type.TryConvertType(value, out converted);
 

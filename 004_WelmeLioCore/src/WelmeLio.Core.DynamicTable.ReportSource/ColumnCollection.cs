@@ -22,13 +22,15 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
         private int _editDepth;
         private bool _editChanged;
 
-        public ColumnCollection() : this(0)
+        public ColumnCollection()
         {
+            _columns = new List<Column>();
         }
 
-        public ColumnCollection(int columnCount)
+        /// <summary>A schema starting with that many text columns, "Column 1" onwards (a new document's).</summary>
+        public ColumnCollection(int columnCount) : this()
         {
-            _columns = new List<Column>(columnCount);
+            for (var i = 1; i <= columnCount; i++) Add("Column " + i);
         }
 
         internal Table Table { get; set; }
@@ -123,7 +125,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
         /// <summary>A free copy (for a schema edit) that keeps the IDs, so changes can be matched back.</summary>
         internal ColumnCollection Copy()
         {
-            var copy = new ColumnCollection(_columns.Count) { _nextID = _nextID, _nextSlot = _nextSlot };
+            var copy = new ColumnCollection { _nextID = _nextID, _nextSlot = _nextSlot };
             foreach (var column in _columns)
             {
                 var c = CopyOf(column, column.Name);

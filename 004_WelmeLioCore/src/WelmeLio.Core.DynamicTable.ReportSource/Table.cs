@@ -33,7 +33,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
         /// <summary>A table with copies of the given columns (names, types and formats).</summary>
         public Table(ColumnCollection columns)
         {
-            _columns = new ColumnCollection(columns?.Count ?? 0) { Table = this };
+            _columns = new ColumnCollection { Table = this };
             _rows = new TableRowCollection(this);
             if (columns != null)
             {
@@ -68,7 +68,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
 
         object ICellSource.this[int row, int column] => _rows[row][_columns[column]];
 
-        /// <summary>Stores value in the row, converted to the column's type (FormatException when it cannot be).</summary>
+        /// <summary>Stores value in the row, converted to the column's type (kept as it is when it does not convert).</summary>
         public void SetValue(Row row, Column column, object value) => SetValueRaw(row, column, column.ConvertValue(value));
 
         public string GetFormatedValue(Row row, Column column) => column.FormatValueForDisplay(row[column]);
@@ -211,12 +211,8 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
         /// <summary>Sets a value of a row not yet in the table, converted to the column's type.</summary>
         internal void SetNewRowValue(Row row, Column column, object value) => row.SetRaw(column.Slot, column.ConvertValue(value));
 
-        /// <summary>Stores the value converted to the column's type; one that does not convert leaves the cell empty.</summary>
-        internal void PutValue(Row row, Column column, object value)
-        {
-            column.TryConvertType(value, out var converted);
-            SetValueRaw(row, column, converted);
-        }
+        /// <summary>Stores the value converted to the column's type, as SetValue does.</summary>
+        internal void PutValue(Row row, Column column, object value) => SetValueRaw(row, column, column.ConvertValue(value));
 
         /// <summary>Stores an already converted value.</summary>
         internal void SetValueRaw(Row row, Column column, object value)

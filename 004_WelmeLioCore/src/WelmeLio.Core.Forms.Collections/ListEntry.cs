@@ -25,6 +25,14 @@ namespace WelmeLio.Core.Forms.Collections
 
         public override string ToString() => Name;
 
+        /// <summary>
+        /// Equal to an entry with an equal value, and to the value itself, so a list control's
+        /// SelectedItem can be set to a value.
+        /// </summary>
+        public override bool Equals(object obj) => Equals(Value, obj is ListEntry entry ? entry.Value : obj);
+
+        public override int GetHashCode() => Value?.GetHashCode() ?? 0;
+
         private static string DescribeEnum(object value)
         {
             var text = value.ToString();

@@ -14,7 +14,7 @@ namespace WelmeLio.Core.Forms.Dialogs.Wizard
     {
         protected Panel panelHeader;
         private readonly Label _title = new() { AutoSize = true, Location = new Point(10, 8), MaximumSize = new Size(430, 0) };
-        private readonly Label _prose = new() { AutoSize = true, Location = new Point(20, 30), MaximumSize = new Size(420, 0) };
+        private readonly Label _prose = new() { Location = new Point(20, 30), Width = 420 };
         private readonly Panel _pageHost = new() { Dock = DockStyle.Fill, Padding = new Padding(6) };
         private readonly Button _back = new() { Text = "< Back" };
         private readonly Button _next = new() { Text = "Next >" };
@@ -70,7 +70,12 @@ namespace WelmeLio.Core.Forms.Dialogs.Wizard
             _finish.Enabled = page != null && page.GetNextPage() == null && page.CanProceed();
             _title.Text = page?.GetTitle() ?? string.Empty;
             _prose.Text = page?.MakeProse() ?? string.Empty;
+            // Sized here as Mono's auto-size does not wrap the text to a maximum width.
+            _prose.Height = TextRenderer.MeasureText(_prose.Text, _prose.Font, new Size(_prose.Width, 0), TextFormatFlags.WordBreak).Height;
             AcceptButton = _finish.Enabled ? _finish : _next;
+            // Mono's auto-size leaves anchored contents out, so the header is held at least as tall as them all.
+            foreach (Control control in panelHeader.Controls)
+                if (control.Visible && control.Bottom + 6 > panelHeader.MinimumSize.Height) panelHeader.MinimumSize = new Size(0, control.Bottom + 6);
         }
 
         protected override void OnLoad(EventArgs e)

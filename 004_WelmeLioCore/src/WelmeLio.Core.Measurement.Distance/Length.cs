@@ -11,8 +11,8 @@ namespace WelmeLio.Core.Measurement.Distance
 
         public IUnit Unit { get; } = new TUnit();
 
-        /// <summary>The same distance expressed in TUnit.</summary>
+        /// <summary>The same distance expressed in TUnit (the unit ratio first, so the same unit keeps the exact value).</summary>
         public static Length<TUnit> FromLength(ILength other) =>
-            new(other.Value * other.Unit.InchesPerUnit / new TUnit().InchesPerUnit);
+            new(other.Value * (other.Unit.InchesPerUnit / new TUnit().InchesPerUnit));
     }
 }

@@ -35,7 +35,7 @@ namespace WelmeLio.Core.Measurement.Distance
         public static ILength Convert(ILength length, string toUnit)
         {
             var unit = CreateUnit(toUnit);
-            return new UnitLength(length.Value * length.Unit.InchesPerUnit / unit.InchesPerUnit, unit);
+            return new UnitLength(length.Value * (length.Unit.InchesPerUnit / unit.InchesPerUnit), unit);
         }
 
         public static ILength Convert(double value, string fromUnit, string toUnit) =>

@@ -8,6 +8,6 @@ namespace WelmeLio.Core.Text.Splitter
     {
         private static readonly string[] Breaks = { "\r\n", "\r", "\n" };
 
-        public string[] Split(string text) => text.Split(Breaks, StringSplitOptions.None);
+        public string[] Split(string text, int count = int.MaxValue) => text.Split(Breaks, count, StringSplitOptions.None);
     }
 }

@@ -11,7 +11,7 @@ namespace WelmeLio.Core.Text.Splitter
         public StringSplitter(string separator) => _separator = separator;
 
         /// <summary>An empty separator leaves the text whole.</summary>
-        public string[] Split(string text) =>
-            string.IsNullOrEmpty(_separator) ? new[] { text } : text.Split(new[] { _separator }, StringSplitOptions.None);
+        public string[] Split(string text, int count = int.MaxValue) =>
+            string.IsNullOrEmpty(_separator) ? new[] { text } : text.Split(new[] { _separator }, count, StringSplitOptions.None);
     }
 }

@@ -23,6 +23,10 @@ namespace WelmeLio.Editor.WinGUI.Forms.EditJob
             manTab.AddControlAction( Core.Forms.Extensions.ControlExtensions.EnableDoubleBuffering );
             manTab.AddControlAction( Core.Forms.Extensions.ControlExtensions.ReplaceDefaultFont );
             manTab.SetTabOrder( TabOrderManager.TabScheme.AcrossFirst );
+
+            // Mono gives the whole width of the controls spanning the buttons' auto-size column
+            // to that column, so it is held at the buttons' width.
+            tlpColumns.ColumnStyles[2] = new ColumnStyle( SizeType.Absolute, btnAdd.Width + btnAdd.Margin.Horizontal );
         }
 
         /// <summary>

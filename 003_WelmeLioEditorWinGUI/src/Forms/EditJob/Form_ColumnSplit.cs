@@ -25,6 +25,10 @@ namespace WelmeLio.Editor.WinGUI.Forms.EditJob
         .AddControlAction(ControlExtensions.EnableDoubleBuffering)
         .AddControlAction(ControlExtensions.ReplaceDefaultFont)
         .SetTabOrder(TabOrderManager.TabScheme.LeftToRight);
+
+      // Mono gives the whole width of the controls spanning the buttons' auto-size column to that
+      // column, so it is held at the buttons' width.
+      tlpColumns.ColumnStyles[2] = new ColumnStyle(SizeType.Absolute, btnAdd.Width + btnAdd.Margin.Horizontal);
     }
 
     public IColumnCollection Columns

@@ -547,7 +547,7 @@ namespace WelmeLio.Editor.WinGUI.Forms.Navigation
                     tlpData.Controls.Add(label, 0, intColumn);
 
                     // 2. Add an expander if the column is textual.
-                    if (column.ColumnType == Column.StorageType.Text)
+                    if (column.ColumnType == Column.StorageType.String)
                     {
                         button = new Button();
                         button.FlatStyle = FlatStyle.Popup;

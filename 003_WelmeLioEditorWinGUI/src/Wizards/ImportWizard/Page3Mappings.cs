@@ -197,6 +197,19 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             // update when being resized.
 
             dgMappings.DoubleBuffered(true);
+            dgMappings.CellFormatting += dgMappings_CellFormatting;
+        }
+
+        /// <summary>
+        /// Shows the source column's name for its ordinal; Mono's combo cell shows the bare value.
+        /// </summary>
+        private void dgMappings_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex == 1 && e.Value is int intOrdinal)
+            {
+                e.Value = _lstSourceColumns.Find(c => c.Ordinal == intOrdinal)?.Name ?? e.Value;
+                e.FormattingApplied = true;
+            }
         }
 
         /// <summary>
@@ -206,6 +219,10 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         {
             DataGridView grid = sender as DataGridView;
             DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            // Mono's combo cell cannot parse the picked name back to its ordinal, so the pick is
+            // stored as the value here.
+            if (grid.EditingControl is ComboBox cbPick && cbPick.SelectedItem is Mapping.Column colPick)
+                cell.Value = colPick.Ordinal;
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
         string output = ClipboardData.SaveCellBlock(cb);
         // The internal block format is stored alongside text, so a paste inside the editor can
         // keep structure.
-        dataObj.SetData("DynamicTable.CellBlock", output);
+        dataObj.SetData(ClipboardData.CellBlockFormat, output);
         // A single cell is copied as its formatted value, with no delimiters or header.
         if (cb.CellCount == 1)
           output = cb.GetFormatedValue(0, 0);

@@ -30,7 +30,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
         selectionContainer.Selection.Capture(cb);
         cb.UpdateShape(selectionContainer.Selection.Shape);
         string output = ClipboardData.SaveCellBlock(cb);
-        dataObj.SetData("DynamicTable.CellBlock", output);
+        dataObj.SetData(ClipboardData.CellBlockFormat, output);
         if (cb.CellCount == 1)
           output = cb.GetFormatedValue(0, 0);
         else
