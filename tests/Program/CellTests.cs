@@ -59,25 +59,6 @@ namespace Editor.Tests.Program
                 .ToArray());
         }
 
-        /// <summary>
-        /// Runs a command that shows a modal dialog of type T, lets <paramref name="drive"/> fill
-        /// it in on the program's thread (it closes it), and waits for the command to end.
-        /// </summary>
-        internal static void WithDialog<T>(EditorSession session, Type command, Action<T> drive, params object[] args) where T : Form
-        {
-            var run = Task.Run(() => session.Execute(command, args));
-            T dialog = null;
-            for (var i = 0; i < 200 && dialog == null && !run.IsCompleted; i++)
-            {
-                Thread.Sleep(50);
-                dialog = session.Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
-            }
-            Assert.NotNull(dialog);
-            session.Ui(() => drive(dialog));
-            Assert.True(run.Wait(30000), "The command did not end after its dialog closed");
-            run.GetAwaiter().GetResult();
-        }
-
         /// <summary>The tool window Insert, Delete, Shift and Rotate open; its arrow buttons run the job.</summary>
         private static void ShiftWindow(EditorSession session, Type show, string button)
         {
@@ -197,7 +178,7 @@ namespace Editor.Tests.Program
         [Fact]
         public void FillLookupWritesTheMappedValueOrTheMissingText() =>
             Job(new[] { "x|1", "y|2", "z|# Missing #", "x|1" }, new CellRect(0, 0, 0, 0), s =>
-                WithDialog<Form_FillLookup>(s, typeof(CmdCellFillLookupShow), dialog =>
+                s.ExecuteWithDialog<Form_FillLookup>(typeof(CmdCellFillLookupShow), dialog =>
                 {
                     dialog.LookupColumn = dialog.Columns[0];
                     dialog.FillColumn = dialog.Columns[1];
@@ -208,7 +189,7 @@ namespace Editor.Tests.Program
         [Fact]
         public void FillCalculatedNumbersTheFillColumnFromOne() =>
             Job(new[] { "a1|b1|1", "a2|b2|2", "a3|b3|3", "a4|b4|4" }, new CellRect(0, 0, 2, 2), s =>
-                WithDialog<Form_FillProcess>(s, typeof(CmdCellFillProcessShow), dialog =>
+                s.ExecuteWithDialog<Form_FillProcess>(typeof(CmdCellFillProcessShow), dialog =>
                 {
                     Assert.Equal("C", dialog.FillColumn.Name);
                     Assert.False(dialog.SelectedRows);
@@ -219,7 +200,7 @@ namespace Editor.Tests.Program
         [Fact]
         public void ReplaceLookupReplacesTheFoundTextInTheSelectedCells() =>
             Job(new[] { "a1|B-one|c1", "a2|B-two|c2", "a3|b3|c3", "a4|b4|c4" }, new CellRect(0, 1, 1, 1), s =>
-                WithDialog<Form_ReplaceLookup>(s, typeof(CmdCellReplaceLookupShow), dialog =>
+                s.ExecuteWithDialog<Form_ReplaceLookup>(typeof(CmdCellReplaceLookupShow), dialog =>
                 {
                     Assert.True(dialog.SelectedCells);
                     dialog.MatchWholeWord = false;

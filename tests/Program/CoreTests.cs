@@ -282,7 +282,7 @@ namespace Editor.Tests.Program
         public void ToolsOptionsOpens_ItsPreviewKeepingTextThatIsNoNumberInTheNumberColumn()
         {
             using var session = EditorSession.Start();
-            var ran = WithDialog<Form_Options>(session, typeof(WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain.CmdOptions), options =>
+            var ran = session.ExecuteWithDialog<Form_Options>(typeof(WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain.CmdOptions), options =>
             {
                 var preview = Field<Control_View>(options, "control_ViewReport").DataView;
                 Assert.Equal("Number", preview.Columns[2].Name);
@@ -355,22 +355,6 @@ namespace Editor.Tests.Program
             Assert.True(close.Wait(30000), "The close did not end");
             session.WaitIdle();
             return close.Result;
-        }
-
-        /// <summary>Runs a command that shows a modal dialog of type T; drive gets the dialog on the program's thread and closes it.</summary>
-        private static bool WithDialog<T>(EditorSession session, Type command, Action<T> drive) where T : Form
-        {
-            var run = Task.Run(() => session.Execute(command));
-            T dialog = null;
-            for (var i = 0; i < 200 && dialog == null && !run.IsCompleted; i++)
-            {
-                Thread.Sleep(50);
-                dialog = session.Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
-            }
-            Assert.NotNull(dialog);
-            session.Ui(() => drive(dialog));
-            Assert.True(run.Wait(30000), "The command did not end after its dialog closed");
-            return run.Result;
         }
 
         private static void WaitFor(Func<bool> condition) => Assert.True(SpinWait.SpinUntil(condition, 10000));

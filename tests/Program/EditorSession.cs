@@ -79,6 +79,25 @@ namespace Editor.Tests.Program
             return result;
         }
 
+        /// <summary>
+        /// Runs a command that shows a modal dialog of type T, lets drive fill it in on the
+        /// program's thread (it closes it), and waits for the command to end.
+        /// </summary>
+        public bool ExecuteWithDialog<T>(Type command, Action<T> drive, params object[] args) where T : Form
+        {
+            var run = System.Threading.Tasks.Task.Run(() => Execute(command, args));
+            T dialog = null;
+            for (var i = 0; i < 200 && dialog == null && !run.IsCompleted; i++)
+            {
+                Thread.Sleep(50);
+                dialog = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
+            }
+            if (dialog == null) throw new TimeoutException("No " + typeof(T).Name + " showed");
+            Ui(() => drive(dialog));
+            if (!run.Wait(30000)) throw new TimeoutException("The command did not end after its dialog closed");
+            return run.Result;
+        }
+
         /// <summary>Waits until no background task of the program's windows runs.</summary>
         public void WaitIdle()
         {

@@ -19,7 +19,7 @@ namespace Editor.Tests.Program
         /// <summary>Filter, New: the dialog asks for a column, a comparison and a value.</summary>
         private static Control_ViewFilter NewFilter(EditorSession session, string column, string contains)
         {
-            WithDialog<Form_Filter>(session, typeof(CmdFilterAdd), dialog =>
+            session.ExecuteWithDialog<Form_Filter>(typeof(CmdFilterAdd), dialog =>
             {
                 dialog.Column = dialog.CurrentSource.Columns[column];
                 dialog.FilterEdit = new Filter(Filter.Comparison.Contains, contains);

@@ -171,7 +171,7 @@ namespace Editor.Tests.Program
         public void ColumnLayoutHidesAColumnAndUndoShowsItAgain()
         {
             using var session = Open(Grid);
-            WithDialog<Form_LayoutEdit>(session, typeof(CmdLayoutEdit), dialog =>
+            session.ExecuteWithDialog<Form_LayoutEdit>(typeof(CmdLayoutEdit), dialog =>
             {
                 ((ListView)dialog.Controls.Find("lvColumns", true).Single()).Items[1].Checked = false;
                 Click(dialog, "btnDone");
@@ -223,7 +223,7 @@ namespace Editor.Tests.Program
         {
             using var session = Open("N\r\n" + string.Concat(Enumerable.Range(1, 200).Select(i => i + "\r\n")));
             var view = View(session);
-            WithDialog<Form_GotoRow>(session, typeof(CmdGotoRow), dialog =>
+            session.ExecuteWithDialog<Form_GotoRow>(typeof(CmdGotoRow), dialog =>
             {
                 dialog.CurrentRow = 150;
                 Click(dialog, "btnGoto");
@@ -238,7 +238,7 @@ namespace Editor.Tests.Program
         {
             using var session = Open(Grid);
             var view = View(session);
-            WithDialog<Form_GotoColumn>(session, typeof(CmdGotoColumn), dialog =>
+            session.ExecuteWithDialog<Form_GotoColumn>(typeof(CmdGotoColumn), dialog =>
             {
                 var list = (ListView)dialog.Controls.Find("lvColumns", true).Single();
                 list.Items.Cast<ListViewItem>().Single(i => i.Text == "C").Selected = true;
