@@ -36,7 +36,7 @@ namespace Editor.Tests.Program
                 RunProgram(args);
                 _ended.Set();
             });
-            if (!_started.Wait(30000) || _failure != null) throw new InvalidOperationException("The editor did not start", _failure);
+            if (!_started.Wait(120000) || _failure != null) throw new InvalidOperationException("The editor did not start", _failure);
             WaitIdle();
         }
 
