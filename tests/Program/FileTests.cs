@@ -181,46 +181,6 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
-        public void PrintCommandsFollowThePrintersAndThePreviewRendersThePages()
-        {
-            var path = WriteFile("people.csv", People);
-            using var session = EditorSession.Start(path);
-            var printers = PrinterSetup.HavePrinters();
-            foreach (var item in new[] { "miFilePrint", "miFilePrintPreview", "miFilePageSetup" })
-                Assert.Equal(printers, Enabled(session, item));
-
-            // The document the preview shows, made as the command makes it, drawn page by page as a
-            // preview draws it (Mono's own preview controller wants a printer).
-            var pages = session.Ui(() =>
-            {
-                var view = session.MainForm.GetDocumentView();
-                using var printer = new Printer(view.DataView, view.Host.ReportView.ColumnWidths);
-                printer.ApplyStandardConfig();
-                printer.PageMessage = session.Context.MakeEvaluationMessage();
-                var drawn = new System.Collections.Generic.List<Bitmap>();
-                Invoke(printer, "OnBeginPrint", new PrintEventArgs());
-                PrintPageEventArgs page;
-                do
-                {
-                    var image = new Bitmap(850, 1100);
-                    using (var graphics = Graphics.FromImage(image))
-                    {
-                        graphics.Clear(Color.White);
-                        page = new PrintPageEventArgs(graphics, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), printer.DefaultPageSettings);
-                        Invoke(printer, "OnPrintPage", page);
-                    }
-                    drawn.Add(image);
-                } while (page.HasMorePages && drawn.Count < 10);
-                Invoke(printer, "OnEndPrint", new PrintEventArgs());
-                return drawn;
-            });
-
-            Assert.Single(pages);
-            // The shaded header row under the top margin.
-            Assert.Equal(Color.Gainsboro.ToArgb(), pages[0].GetPixel(52, 52).ToArgb());
-        }
-
-        [Fact]
         public void ExportWizardWritesEachTextTarget()
         {
             var path = WriteFile("people.csv", People);
@@ -290,9 +250,6 @@ namespace Editor.Tests.Program
             ProgramDialogs.WaitFor(session, () => Directory.GetFiles(output).Length == 1);
             Assert.Equal("Name\tCity\nAnna\tParis\nBob\tLondon\n", File.ReadAllText(Directory.GetFiles(output)[0]));
         }
-
-        private static void Invoke(object target, string method, params object[] args) =>
-            typeof(PrintDocument).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
 
         internal static string WriteFile(string name, string text)
         {

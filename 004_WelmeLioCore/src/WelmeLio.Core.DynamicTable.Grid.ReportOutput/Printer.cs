@@ -104,11 +104,13 @@ namespace WelmeLio.Core.DynamicTable.Grid.ReportOutput
 
             var columns = _bands.Count > 0 ? _bands[_band] : new int[0];
             float rowHeight = lineHeight + 2 * Padding;
+            // The heading row fits a line of its own font as drawn (a line taller than its box is not drawn at all).
+            float headerHeight = g.MeasureString("|", _headerFont).Height + 2 * Padding;
             using (var format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.LineLimit) { Trimming = StringTrimming.EllipsisCharacter })
             {
                 float y = top;
-                DrawRow(g, bounds.Left, y, rowHeight, columns, c => _view.Columns[c].Name, _headerFont, format, true);
-                y += rowHeight;
+                DrawRow(g, bounds.Left, y, headerHeight, columns, c => _view.Columns[c].Name, _headerFont, format, true);
+                y += headerHeight;
                 // At least one row per page, so a tiny page still ends.
                 for (int printed = 0; _row < _view.Rows.Count && (y + rowHeight <= bottom || printed == 0); printed++)
                 {
