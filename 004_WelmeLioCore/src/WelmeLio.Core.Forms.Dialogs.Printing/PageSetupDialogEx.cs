@@ -42,6 +42,8 @@ namespace WelmeLio.Core.Forms.Dialogs.Printing
             AddRow(layout, "Units:", _units);
             string[] names = { "Left margin:", "Right margin:", "Top margin:", "Bottom margin:" };
             for (var i = 0; i < 4; i++) AddRow(layout, names[i], _margins[i]);
+            // An empty last row takes the height left over, so the rows above keep their own.
+            layout.RowCount = layout.Controls.Count / 2 + 1;
 
             var pagePaper = new TabPage("Page");
             pagePaper.Controls.Add(layout);
