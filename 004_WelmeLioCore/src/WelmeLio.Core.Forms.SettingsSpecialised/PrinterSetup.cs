@@ -43,8 +43,22 @@ namespace WelmeLio.Core.Forms.SettingsSpecialised
             node["MarginBottom"] = page.Margins.Bottom;
         }
 
-        /// <summary>True when at least one printer is installed.</summary>
-        public static bool HavePrinters() => PrinterNames().Length > 0;
+        private static DateTime s_printersAskedAt;
+        private static bool s_havePrinters;
+
+        /// <summary>
+        /// True when at least one printer is installed. The print commands ask on every idle pass and
+        /// asking the printing system takes milliseconds, so the answer is kept for a second.
+        /// </summary>
+        public static bool HavePrinters()
+        {
+            if (DateTime.UtcNow - s_printersAskedAt > TimeSpan.FromSeconds(1))
+            {
+                s_havePrinters = PrinterNames().Length > 0;
+                s_printersAskedAt = DateTime.UtcNow;
+            }
+            return s_havePrinters;
+        }
 
         private static string[] PrinterNames()
         {
