@@ -30,9 +30,11 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
-        public void PreviewsFirstPageDrawsTheColumnHeadingsText()
+        public void PreviewsFirstPageIsLandscapeAsSetUp_AndDrawsTheColumnHeadingsText()
         {
             using var session = EditorSession.Start(FileTests.WriteFile("people.csv", People));
+            // As Page Setup keeps a landscape page.
+            session.Ui(() => session.Context.UserSettings.AddPath(@"MainWindow\Printing")["Landscape"] = true);
 
             // The document the preview shows, drawn as its preview controller draws it.
             Bitmap page = null;
@@ -53,6 +55,7 @@ namespace Editor.Tests.Program
                 }
             });
 
+            Assert.True(page.Width > page.Height, page.Size.ToString());
             // The shaded heading row at the left margin, and text in it (darker than the cells' grey borders).
             var heading = Enumerable.Range(0, page.Height).Where(y => page.GetPixel(left + 2, y).ToArgb() == Color.Gainsboro.ToArgb()).ToArray();
             Assert.NotEmpty(heading);

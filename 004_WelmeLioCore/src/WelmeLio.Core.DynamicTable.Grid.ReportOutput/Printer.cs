@@ -75,6 +75,19 @@ namespace WelmeLio.Core.DynamicTable.Grid.ReportOutput
             base.OnEndPrint(e);
         }
 
+        protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+        {
+            base.OnQueryPageSettings(e);
+            // Mono's preview draws every page on an image of the paper's upright size, so a landscape
+            // page is previewed on upright paper of the turned size.
+            var page = e.PageSettings;
+            if (PrintController.IsPreview && page.Landscape)
+            {
+                page.PaperSize = new PaperSize(page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width);
+                page.Landscape = false;
+            }
+        }
+
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
