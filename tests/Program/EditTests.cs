@@ -296,6 +296,47 @@ namespace Editor.Tests.Program
             Assert.True(session.Execute(typeof(CmdComitEditToolBox)));
             Assert.Equal("Name,City|Anna,Lyon|Bob,Lyon|Carl,Lyon", EditorGrid.Cells(session));
         }
+
+        [Fact]
+        public void ABadRegularExpressionIsReportedInAMessageAndFindsAndReplacesNothing()
+        {
+            using var session = EditorGrid.Open(People);
+            session.Execute(typeof(CmdReplaceApp));
+            var toolbox = EditorGrid.Toolbox(session);
+            session.Ui(() => EditorGrid.Field<TextBox>(toolbox, "tbFind").Text = "(ab");
+            session.Ui(() => EditorGrid.Field<TextBox>(toolbox, "tbReplace").Text = "x");
+            session.Ui(() => EditorGrid.Field<CheckBox>(toolbox, "cbRegex").Checked = true);
+            var before = EditorGrid.Cells(session);
+
+            foreach (var command in new[] { typeof(CmdMoveNext), typeof(CmdMovePrev), typeof(CmdComitEditToolBox) })
+            {
+                string title = null;
+                Assert.False(session.ExecuteWithDialog<Form>(command, box => { title = box.Text; box.Close(); }));
+                Assert.Equal("Regular Expression Error", title);
+            }
+            Assert.Equal(before, EditorGrid.Cells(session));
+            Assert.False(session.Ui(() => session.MainForm.CommandBroker.UndoStack.CanUndo()));
+        }
+
+        [Fact]
+        public void AnEmptyFindTextFindsAndReplacesNothing_NextPreviousAndReplaceAllStayDisabled()
+        {
+            using var session = EditorGrid.Open("Name,City\r\nNice,Nice\r\n");
+            session.Execute(typeof(CmdReplaceApp));
+            var toolbox = EditorGrid.Toolbox(session);
+            session.Ui(() => EditorGrid.Field<TextBox>(toolbox, "tbReplace").Text = "x");
+            Func<bool[]> enabled = () => session.Ui(() =>
+            {
+                session.MainForm.CommandBroker.UpdateControls(false);
+                return new[] { "btnNext", "btnPrev", "btnApply" }.Select(b => EditorGrid.Field<Button>(toolbox, b).Enabled).ToArray();
+            });
+
+            Assert.Equal(new[] { false, false, false }, enabled());
+            Assert.False(session.Execute(typeof(CmdComitEditToolBox)));
+            Assert.Equal("Name,City|Nice,Nice", EditorGrid.Cells(session));
+            session.Ui(() => EditorGrid.Field<TextBox>(toolbox, "tbFind").Text = "i");
+            Assert.Equal(new[] { true, true, true }, enabled());
+        }
     }
 
     /// <summary>The editor over a small file: selecting, running commands as their bindings do, reading the cells back.</summary>

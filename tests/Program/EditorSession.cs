@@ -90,7 +90,7 @@ namespace Editor.Tests.Program
             for (var i = 0; i < 200 && dialog == null && !run.IsCompleted; i++)
             {
                 Thread.Sleep(50);
-                dialog = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
+                dialog = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal));
             }
             if (dialog == null) throw new TimeoutException("No " + typeof(T).Name + " showed");
             Ui(() => drive(dialog));

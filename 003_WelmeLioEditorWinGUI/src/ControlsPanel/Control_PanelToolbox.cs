@@ -97,14 +97,36 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
             return new CellIterator(ReportView.DataView);
         }
 
+        /// <summary>
+        /// The rule of the panel's inputs, or null after telling the user the find text is not a
+        /// valid regular expression.
+        /// </summary>
         public Processor_Base CreateProcessor()
         {
             if (_mode == Mode.Toolbox)
                 return new Processor_Transform((Processor_Transform.Kind)cbRule.SelectedValue);
 
-            // Find passes no replacement, so the rule only matches.
-            return new Processor_Replace(tbFind.Text, _mode == Mode.Replace ? tbReplace.Text : null,
-                cbMatchCase.Checked, cbWholeCell.Checked, cbRegex.Checked);
+            try
+            {
+                // Find passes no replacement, so the rule only matches.
+                return new Processor_Replace(tbFind.Text, _mode == Mode.Replace ? tbReplace.Text : null,
+                    cbMatchCase.Checked, cbWholeCell.Checked, cbRegex.Checked);
+            }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show(FindForm(), $"Cannot search for '{tbFind.Text}' - it is not a valid regular expression:\n\n{ex.Message}",
+                    "Regular Expression Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// False while Find or Replace has no find text, a rule that finds nothing; the toolbox
+        /// rules need no text.
+        /// </summary>
+        public bool HasRule()
+        {
+            return _mode == Mode.Toolbox || tbFind.Text.Length > 0;
         }
 
         public void UpdateActionMessage(string text, bool bChanged)

@@ -84,12 +84,13 @@ namespace WelmeLio.Core.Forms.CommandStructure
 
         /// <summary>
         /// Brings every bound control up to date with its command's state; with disableAll every
-        /// one is disabled (and bound keys do nothing) until the next call without it.
+        /// one is disabled (and bound keys do nothing) until the next call without it. Not while
+        /// the owner is disposed: its controls have left it, and the states need the form.
         /// </summary>
         public void UpdateControls(bool disableAll)
         {
             _disableAll = disableAll;
-            if (Loading) return;
+            if (Loading || _owner.Disposing || _owner.IsDisposed) return;
 
             var targets = Targets.InSearchOrder();
             foreach (var pair in SourceControls.Bindings)

@@ -5,7 +5,8 @@ namespace WelmeLio.Core.Text.RuleEngine.RuleProcessors
 {
     /// <summary>
     /// Finds text, and replaces it when a replacement is given (null only finds). The find text is
-    /// literal unless useRegex; wholeCell makes it match the whole value only. In the replacement,
+    /// literal unless useRegex (an invalid expression throws ArgumentException); an empty one finds
+    /// nothing; wholeCell makes it match the whole value only. In the replacement,
     /// "{ROW}" stands for the 1-based row number and, with useRegex, $1 etc. for groups.
     /// </summary>
     public class Processor_Replace : Processor_Base
@@ -17,7 +18,8 @@ namespace WelmeLio.Core.Text.RuleEngine.RuleProcessors
 
         public Processor_Replace(string find, string replace, bool matchCase, bool wholeCell, bool useRegex)
         {
-            var pattern = useRegex ? find : Regex.Escape(find);
+            // "(?!)" never matches.
+            var pattern = find.Length == 0 ? "(?!)" : useRegex ? find : Regex.Escape(find);
             if (wholeCell) pattern = "^(?:" + pattern + ")$";
             var options = RegexOptions.CultureInvariant | RegexOptions.Singleline;
             if (!matchCase) options |= RegexOptions.IgnoreCase;

@@ -39,6 +39,11 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
 			ICellIterator ciTarget = null;
             AsynchronousOperations.CellRuleOperationParams params_ = default(AsynchronousOperations.CellRuleOperationParams);
 
+            // none for a bad pattern, which the toolbox has reported, so nothing is changed
+            params_.Processor = ctrlToolbox.CreateProcessor();
+            if (params_.Processor == null)
+                return false;
+
 			// are we using the selection ?
 			if(ctrlToolbox.ApplyToSelection)
 			{
@@ -59,7 +64,6 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
             // run in a background thread
             params_.Target = isrcView;
             params_.CellIterator = ciTarget;
-            params_.Processor = ctrlToolbox.CreateProcessor();
 
             // The rule runs as a background task; the progress call below is passed this task and
             // the value 250.
@@ -114,8 +118,8 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
 
             if (ctrlToolbox != null)
             {
-                // Disabled while the toolbox has no action mode.
-                return (ctrlToolbox.ActionMode == Control_PanelToolbox.Mode.None) ? CommandState.NotSet : CommandState.Enable;
+                // Disabled while the toolbox has no action mode or no rule.
+                return (ctrlToolbox.ActionMode == Control_PanelToolbox.Mode.None || !ctrlToolbox.HasRule()) ? CommandState.NotSet : CommandState.Enable;
             }
 
             return CommandState.NotSet;

@@ -33,6 +33,11 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
 			string strResult;
 			bool blnMatch = false;
 
+			// get the processor, MetaProcessor()'s are heavy so we only create one; none for a
+			// bad pattern, which the toolbox has reported, so the search does not start
+			procBase = ctrlToolbox.CreateProcessor();
+			if (procBase == null)
+				return false;
 
 			// Hold the track selection so the preview doesnt update
 			ctrlToolbox.HoldSelectionTrack = true;
@@ -54,9 +59,6 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
 				cit.MovePrevious();
 			}
                         
-			// get the processor, MetaProcessor()'s are heavy so we only create one
-			procBase = ctrlToolbox.CreateProcessor();			
-
             // this is a little optimisation, we use this to find the first change we dont need to process all finds
             int cellCounter = 0;
             // Caps the loop at one pass over the bounds, so a wrapping iterator cannot loop
@@ -119,8 +121,8 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
         // usd by the cascade menu item
         public static CommandState GetCommandState(ITarget target)
         {
-            // Enabled whenever the target is a toolbox panel.
-            if (target.Control is Control_PanelToolbox)
+            // Enabled whenever the target is a toolbox panel with a rule to search for.
+            if ((target.Control as Control_PanelToolbox)?.HasRule() == true)
             {
                 return CommandState.Enable;
             }
