@@ -206,6 +206,22 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void YesOnClosingAChangedLiteDocumentOverTheRowLimitSavesNothing_AndKeepsItOpen()
+        {
+            var text = new StringBuilder("Id,Name\r\n");
+            for (var i = 1; i <= 1500; i++) text.Append(i).Append(",n").Append(i).Append("\r\n");
+            var path = Write("rows.csv", text.ToString());
+            using var session = EditorSession.Start(path);
+            var form = session.MainForm;
+            Type(session, 0, 1, "edited");
+
+            Assert.True(CloseAnswering(session, form, "Yes"));
+            Assert.Equal(text.ToString(), File.ReadAllText(path));
+            Assert.True(session.Ui(() => form.HaveDocument() && form.DocumentIsDirty()));
+            Assert.Equal("edited", session.Ui(() => form.GetDocumentView().DataView.GetFormatedValue(0, 1)));
+        }
+
+        [Fact]
         public void ClosingAChangedDocumentWithNoDiscardsTheChange_AndClosesItsWindowWhenAnotherIsOpen()
         {
             var other = Write("other.csv", Comma);

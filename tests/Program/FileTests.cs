@@ -68,6 +68,8 @@ namespace Editor.Tests.Program
         {
             using var session = EditorSession.Start();
             session.Ui(() => Clipboard.SetText("Anna\tParis\r\nBob\tLondon\r\n"));
+            // The command is enabled once the window's clipboard monitor has seen the text.
+            ProgramDialogs.WaitFor(session, ClipboardData.HaveClipboardData);
 
             Assert.True(session.Execute(typeof(CmdDocumentNewClipboard)));
 

@@ -68,19 +68,21 @@ namespace WelmeLio.Core.Forms.CommandStructure
 
         public bool Execute(Type commandType, params object[] args) => Execute(commandType, null, args);
 
-        /// <summary>Creates the command that serves the type on a target and runs it; false when no target offers it.</summary>
+        /// <summary>Creates the command that serves the type on a target and runs it; false when no target offers it or its state disables it.</summary>
         public bool Execute(Type commandType, InitializeCommandDelegate initialize, params object[] args)
         {
             var target = FindTarget(commandType, Targets.InSearchOrder(), out var implementation);
-            return target != null && Run(Create(implementation, initialize), target, args);
+            return target != null && IsEnabled(implementation, target) && Run(Create(implementation, initialize), target, args);
         }
 
-        /// <summary>Runs a ready-made command on the target that lists its type.</summary>
+        /// <summary>Runs a ready-made command on the target that lists its type, if its state enables it.</summary>
         public bool Execute(ICommand command, params object[] args)
         {
-            var target = FindTarget(command.GetType(), Targets.InSearchOrder(), out _);
-            return target != null && Run(command, target, args);
+            var target = FindTarget(command.GetType(), Targets.InSearchOrder(), out var implementation);
+            return target != null && IsEnabled(implementation, target) && Run(command, target, args);
         }
+
+        private bool IsEnabled(Type implementation, ITarget target) => (GetState(implementation, target) & CommandState.Enabled) != 0;
 
         /// <summary>
         /// Brings every bound control up to date with its command's state; with disableAll every
