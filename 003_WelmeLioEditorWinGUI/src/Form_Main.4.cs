@@ -42,8 +42,10 @@ namespace WelmeLio.Editor.WinGUI
                 {
                     _documentFile.EndLoad(e.Task.Monitor);
                     // Anything on the undo stack before the load finished refers to the earlier
-                    // state, so it is cleared.
+                    // state, so it is cleared. A clean load is the stored point; a new document
+                    // has none until it is saved.
                     _cmdBroker.UndoStack.Clear();
+                    if (!_documentFile.IsDirty()) _cmdBroker.UndoStack.SetStorageMarker();
                     // Only a file that exists on disk goes into the recent-files list.
                     if (_documentFile.File.FileExists) MRUListUpdate(_documentFile.File.FilePath);
                     if (_cvhMainDocument != null) _cvhMainDocument.ReportView.AutoWidthColumns();

@@ -19,6 +19,7 @@ using WelmeLio.Editor.WinGUI.Code.Document;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.RowEdit;
 using WelmeLio.Editor.WinGUI.ControlsView;
+using WelmeLio.Editor.WinGUI.Wizards.ImportWizard;
 using Xunit;
 
 namespace Editor.Tests.Program
@@ -219,6 +220,22 @@ namespace Editor.Tests.Program
             Assert.Equal(text.ToString(), File.ReadAllText(path));
             Assert.True(session.Ui(() => form.HaveDocument() && form.DocumentIsDirty()));
             Assert.Equal("edited", session.Ui(() => form.GetDocumentView().DataView.GetFormatedValue(0, 1)));
+        }
+
+        [Fact]
+        public void ClosingANewImportedDocumentAsks()
+        {
+            var path = Write("import.csv", Comma);
+            using var session = EditorSession.Start();
+            var form = session.MainForm;
+            ProgramDialogs.Run<FormImportTextWizard>(session, () => form.CommandBroker.Execute(typeof(WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain.CmdDocumentNewImport)), wizard => session.Ui(() =>
+            {
+                wizard.FileName = path;
+                wizard.DialogResult = DialogResult.OK;
+            }));
+
+            Assert.True(CloseAnswering(session, form, "Cancel"));
+            Assert.True(session.Ui(() => form.HaveDocument()));
         }
 
         [Fact]

@@ -14,6 +14,8 @@ namespace WelmeLio.Core.Forms.CommandStructure
         private readonly List<ICommandUndo> _redo = new();
         // The command on top of the undo list when the document was stored (null: empty list).
         private ICommandUndo _marker;
+        // False until the document is stored: one never stored has no stored point.
+        private bool _stored;
 
         internal UndoStack(CommandBroker broker) => _broker = broker;
 
@@ -48,12 +50,17 @@ namespace WelmeLio.Core.Forms.CommandStructure
             _undo.Clear();
             _redo.Clear();
             _marker = null;
+            _stored = false;
         }
 
         /// <summary>Remembers the current position as the stored state of the document.</summary>
-        public void SetStorageMarker() => _marker = Top;
+        public void SetStorageMarker()
+        {
+            _marker = Top;
+            _stored = true;
+        }
 
-        public bool AtStorageMarker() => Top == _marker;
+        public bool AtStorageMarker() => _stored && Top == _marker;
 
         public bool ContainsPersistCommands() => _undo.Exists(command => command is ICommandPersist);
 
