@@ -143,6 +143,7 @@ namespace Editor.Tests.Program
         {
             using var session = EditorGrid.Open(People);
             session.Ui(() => Clipboard.SetText("City,Name\r\nOslo,Zoe\r\n"));
+            ProgramDialogs.WaitFor(session, WelmeLio.Editor.WinGUI.ClipboardData.HaveClipboardData);
             var before = EditorGrid.Cells(session);
 
             Assert.True(EditorGrid.Answer<FormImportTextWizard>(session, wizard =>
@@ -341,6 +342,8 @@ namespace Editor.Tests.Program
         /// <summary>Runs a copy or paste as its bindings do, through the window's InitializeCopyPaste.</summary>
         public static bool RunCopyPaste(EditorSession session, Type command, params object[] args)
         {
+            // Paste is enabled once the window's clipboard monitor has seen what is on the clipboard.
+            if (command == typeof(CmdPaste)) ProgramDialogs.WaitFor(session, WelmeLio.Editor.WinGUI.ClipboardData.HaveClipboardData);
             var result = session.Ui(() =>
             {
                 var form = session.MainForm;
