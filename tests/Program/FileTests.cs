@@ -93,6 +93,25 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void NewFromImportOfTheClipboardGivesTheDocumentWithoutAnError()
+        {
+            using var session = EditorSession.Start();
+            session.Ui(() => Clipboard.SetText(People));
+
+            ProgramDialogs.Run<FormImportTextWizard>(session, () => Broker(session).Execute(typeof(CmdDocumentNewImport)), wizard => session.Ui(() =>
+            {
+                ProgramDialogs.Find<RadioButton>(wizard, "rbClipboard").Checked = true;
+                wizard.DialogResult = DialogResult.OK;
+            }));
+
+            // A message box that the load showed, closed so that the session can end.
+            var messages = session.Ui(() => Application.OpenForms.Cast<Form>().Where(f => !(f is Form_Main)).ToArray());
+            session.Ui(() => Array.ForEach(messages, f => f.Close()));
+            Assert.Empty(messages);
+            Assert.Equal("2 x 2", Size(session));
+        }
+
+        [Fact]
         public void NewFromColumnTemplateTakesTheTemplatesColumnsWithTenBlankRows()
         {
             using var session = EditorSession.Start();
@@ -178,6 +197,16 @@ namespace Editor.Tests.Program
             Assert.Equal("2 x 3", Size(session));
             Assert.Equal("Dan", session.Ui(() => Document(session)[2, 0]?.ToString()));
             Assert.Equal("Oslo", session.Ui(() => Document(session)[2, 1]?.ToString()));
+        }
+
+        [Fact]
+        public void QuotesGivenOnTheCommandLineKeepTheFilesSeparator()
+        {
+            var path = WriteFile("quoted.csv", "'a,b',c\r\n'd,e',f\r\n");
+            using var session = EditorSession.Start(path, "/FO:'", "/FC:'");
+
+            Assert.Equal("2 x 1", Size(session));
+            Assert.Equal("d,e", session.Ui(() => Document(session)[0, 0]?.ToString()));
         }
 
         [Fact]

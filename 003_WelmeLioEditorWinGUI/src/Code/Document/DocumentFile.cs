@@ -516,12 +516,14 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
                         _bTrailingLine = _csvReader.HadTrailingLine;
                     }
 
-                    // On a first load, the encoding the reader actually used is adopted, and the
-                    // document is clean only if the file exists. A refresh always resets the dirty
-                    // flag. An import into a non-empty table leaves the flag as it was.
+                    // On a first load, the encoding the reader actually used is adopted (a text
+                    // source has none and keeps the default), and the document is clean only if the
+                    // file exists. A refresh always resets the dirty flag. An import into a
+                    // non-empty table leaves the flag as it was.
                     if (bWasEmpty)
                     {
-                        _encDocument = TextFileEncoding.DecodeEncoding(_csvReader.Encoding);
+                        if (_csvReader.Encoding != null)
+                            _encDocument = TextFileEncoding.DecodeEncoding(_csvReader.Encoding);
                         CheckDirtyState(false);
                     }
                     else if (_bOverwriteCells)
@@ -963,9 +965,12 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
         {
             if (openParameters.Tokens != null)
             {
-                _separatorFormat.FieldOpen = openParameters.Tokens.FieldOpenString;
-                _separatorFormat.FieldSeparate = openParameters.Tokens.FieldSeparateString;
-                _separatorFormat.FieldClose = openParameters.Tokens.FieldCloseString;
+                if (openParameters.Tokens.FieldOpen != null)
+                    _separatorFormat.FieldOpen = openParameters.Tokens.FieldOpenString;
+                if (openParameters.Tokens.FieldSeparate != null)
+                    _separatorFormat.FieldSeparate = openParameters.Tokens.FieldSeparateString;
+                if (openParameters.Tokens.FieldClose != null)
+                    _separatorFormat.FieldClose = openParameters.Tokens.FieldCloseString;
             }
 
             if (openParameters.Encoding != null)
