@@ -13,6 +13,7 @@ using WelmeLio.Editor.WinGUI;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit;
 using WelmeLio.Editor.WinGUI.Code.Helper;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Editor.WinGUI.Forms;
@@ -200,6 +201,69 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void MappingsPageTakesAPickInEachRowOneAfterAnother()
+        {
+            var path = WriteFile("people.csv", "Name,City,Age\r\nAnna,Paris,30\r\n");
+            var more = WriteFile("more.txt", "Who,Town,Years\r\nDan,Oslo,50\r\n");
+            using var session = EditorSession.Start(path);
+
+            ProgramDialogs.Run<FormImportTextWizard>(session, () => Broker(session).Execute(typeof(CmdImportFile), more), wizard => session.Ui(() =>
+            {
+                var grid = ToMappingsPage(wizard);
+                for (var row = 0; row < 3; row++)
+                {
+                    // As a click on the row's combo and a pick from its list do.
+                    grid.CurrentCell = grid[1, row];
+                    grid.BeginEdit(false);
+                    var combo = (ComboBox)grid.EditingControl;
+                    combo.SelectedIndex = 3 - row;
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
+                }
+                ProgramDialogs.Find<Button>(wizard, "Finish").PerformClick();
+            }));
+
+            Assert.Equal("50,Oslo,Dan", session.Ui(() => string.Join(",", Enumerable.Range(0, 3).Select(c => Document(session)[1, c]))));
+        }
+
+        [Fact]
+        public void MappingsPageOpensWithTheColumnsOfTheDocumentsNamesMapped()
+        {
+            var path = WriteFile("people.csv", People);
+            var more = WriteFile("more.txt", "City,Name\r\nOslo,Dan\r\n");
+            using var session = EditorSession.Start(path);
+
+            var ready = ProgramDialogs.Run<FormImportTextWizard, bool>(session, () => Broker(session).Execute(typeof(CmdImportFile), more), wizard => session.Ui(() =>
+            {
+                ToMappingsPage(wizard);
+                var finish = ProgramDialogs.Find<Button>(wizard, "Finish").Enabled;
+                wizard.DialogResult = DialogResult.OK;
+                return finish;
+            }));
+
+            Assert.True(ready);
+            Assert.Equal("Dan,Oslo", session.Ui(() => Document(session)[2, 0] + "," + Document(session)[2, 1]));
+        }
+
+        [Fact]
+        public void OnlyPasteSpecialOffersWhereTheRowsGo()
+        {
+            var path = WriteFile("people.csv", People);
+            using var session = EditorSession.Start(path);
+            session.Ui(() => Clipboard.SetText(People));
+
+            bool Offered(Type command, params object[] args) => ProgramDialogs.Run<FormImportTextWizard, bool>(session, () => Broker(session).Execute(command, args), wizard => session.Ui(() =>
+            {
+                ToMappingsPage(wizard);
+                var offered = ProgramDialogs.Find<ComboBox>(wizard, "cbPlacement").Visible;
+                wizard.DialogResult = DialogResult.Cancel;
+                return offered;
+            }));
+
+            Assert.False(Offered(typeof(CmdImportFile), path));
+            Assert.True(Offered(typeof(CmdPasteSpecial)));
+        }
+
+        [Fact]
         public void QuotesGivenOnTheCommandLineKeepTheFilesSeparator()
         {
             var path = WriteFile("quoted.csv", "'a,b',c\r\n'd,e',f\r\n");
@@ -328,6 +392,15 @@ namespace Editor.Tests.Program
             var path = Path.Combine(EditorSession.NewFolder(), name);
             File.WriteAllText(path, text);
             return path;
+        }
+
+        /// <summary>Next to the import wizard's mappings page; its mappings grid.</summary>
+        private static DataGridView ToMappingsPage(Form wizard)
+        {
+            var next = ProgramDialogs.Find<Button>(wizard, "Next >");
+            next.PerformClick();
+            next.PerformClick();
+            return ProgramDialogs.Find<DataGridView>(wizard, "dgMappings");
         }
 
         private static WelmeLio.Core.Forms.CommandStructure.CommandBroker Broker(EditorSession session) => session.MainForm.CommandBroker;

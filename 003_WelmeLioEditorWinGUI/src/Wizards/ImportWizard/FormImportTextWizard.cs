@@ -71,6 +71,9 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         /// <summary>Where the rows go in the destination; chosen on the mappings page.</summary>
         public CellPlacement ImportPlacement => MappingsPage.Placement;
 
+        /// <summary>Offers the placement choice, for a caller that reads ImportPlacement.</summary>
+        public bool ChoosePlacement { set => MappingsPage.PlacementShown = value; }
+
         public string FileName
         {
             get { return SourcePage.FileName; }

@@ -178,6 +178,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             this.lblPlacement.Size = new System.Drawing.Size(60, 13);
             this.lblPlacement.TabIndex = 17;
             this.lblPlacement.Text = "Place rows:";
+            this.lblPlacement.Visible = false;
             // 
             // cbPlacement
             // 
@@ -191,6 +192,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
             this.cbPlacement.Name = "cbPlacement";
             this.cbPlacement.Size = new System.Drawing.Size(90, 21);
             this.cbPlacement.TabIndex = 18;
+            this.cbPlacement.Visible = false;
             // 
             // Page3Mappings
             // 

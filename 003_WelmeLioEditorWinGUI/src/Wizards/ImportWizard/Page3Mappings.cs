@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -22,6 +23,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         public Page3Mappings()
         {
             InitializeComponent();
+            dgvcMappedSource.CellTemplate = new MappedSourceCell();
 
             Mappings_Initialise();
             Disposed += new EventHandler(Page3Mappings_Disposed);
@@ -58,6 +60,14 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         {
             get { return cbPlacement.SelectedItem as CellPlacement? ?? CellPlacement.Overwrite; }
             set { cbPlacement.SelectedItem = value; }
+        }
+
+        /// <summary>
+        /// Shows the placement choice; it is hidden unless the caller reads Placement.
+        /// </summary>
+        public bool PlacementShown
+        {
+            set { lblPlacement.Visible = cbPlacement.Visible = value; }
         }
 
         #endregion
@@ -136,7 +146,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 
         /// <summary>
         /// The preview is built first so the combo list is bound before MappingsToControls fills
-        /// the rows.
+        /// the rows; the rows it fills are then auto-detected.
         /// </summary>
         public void OnShow()
         {
@@ -144,6 +154,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 
             Preview_Refresh(true);
             MappingsToControls();
+            Mappings_AutoDetect(true);
             Mappings_SizeToContent();
 
             WizardForm.PreviewBufferChanged += new EventHandler(WizardForm_PreviewBufferChanged);
@@ -198,6 +209,28 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
 
             dgMappings.DoubleBuffered(true);
             dgMappings.CellFormatting += dgMappings_CellFormatting;
+            dgMappings.EditingControlShowing += dgMappings_EditingControlShowing;
+        }
+
+        /// <summary>
+        /// Mono's combo keeps the pick of the last cell edited and tells the grid of no pick, so it
+        /// is set to the cell's pick here, and a pick from its list is committed at once.
+        /// </summary>
+        private void dgMappings_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox cbPick = (ComboBox)e.Control;
+            cbPick.SelectedItem = _lstSourceColumns.Find(c => c.Ordinal.Equals(dgMappings.CurrentCell.Value));
+            cbPick.SelectionChangeCommitted -= cbPick_SelectionChangeCommitted;
+            cbPick.SelectionChangeCommitted += cbPick_SelectionChangeCommitted;
+        }
+
+        /// <summary>
+        /// Ends the cell's edit and its row's, so RowChanged fires without the user leaving the cell.
+        /// </summary>
+        private void cbPick_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (dgMappings.EndEdit())
+                dgMappings.BindingContext[_tableMappings].EndCurrentEdit();
         }
 
         /// <summary>
@@ -219,10 +252,20 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
         {
             DataGridView grid = sender as DataGridView;
             DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            // Mono's combo cell cannot parse the picked name back to its ordinal, so the pick is
-            // stored as the value here.
-            if (grid.EditingControl is ComboBox cbPick && cbPick.SelectedItem is Mapping.Column colPick)
-                cell.Value = colPick.Ordinal;
+        }
+
+        /// <summary>
+        /// Mono's combo cell parses the picked name as an Int32, which fails and keeps the grid in
+        /// the cell, so this cell gives the ordinal of the source picked in its combo.
+        /// </summary>
+        private class MappedSourceCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                if (DataGridView.EditingControl is ComboBox cbPick && cbPick.SelectedItem is Mapping.Column colPick)
+                    return colPick.Ordinal;
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
         }
 
         /// <summary>

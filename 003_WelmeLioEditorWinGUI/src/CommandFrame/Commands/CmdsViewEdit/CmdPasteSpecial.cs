@@ -55,6 +55,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit
 					// The wizard keeps its settings under the Dialog\Import user path.
 					frm.Settings = ExecutionContext.Current.UserSettings.AddPath(@"Dialog\Import");
 					frm.ClipboardMode = true;
+					frm.ChoosePlacement = true;
 					// Column mapping is offered only when there is a current view; otherwise no
 					// destination columns are set.
 					if(ctrlView != null) { frm.DestinationColumns = ctrlView.BaseSource.Columns; }
