@@ -83,9 +83,13 @@ namespace Editor.Tests.Program
         /// Runs a command that shows a modal dialog of type T, lets drive fill it in on the
         /// program's thread (it closes it), and waits for the command to end.
         /// </summary>
-        public bool ExecuteWithDialog<T>(Type command, Action<T> drive, params object[] args) where T : Form
+        public bool ExecuteWithDialog<T>(Type command, Action<T> drive, params object[] args) where T : Form =>
+            WithDialog(() => Execute(command, args), drive);
+
+        /// <summary>As <see cref="ExecuteWithDialog"/>, for any job run off the program's thread that shows the dialog.</summary>
+        public bool WithDialog<T>(Func<bool> job, Action<T> drive) where T : Form
         {
-            var run = System.Threading.Tasks.Task.Run(() => Execute(command, args));
+            var run = System.Threading.Tasks.Task.Run(job);
             T dialog = null;
             for (var i = 0; i < 200 && dialog == null && !run.IsCompleted; i++)
             {

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
@@ -68,6 +70,29 @@ namespace Editor.Tests.Program
             Assert.Empty(Rows(session, filter));
             session.Execute(typeof(CmdFilterDataOr));
             Assert.Equal(new[] { "a1", "a2", "a3", "a4" }, Rows(session, filter));
+        }
+
+        [Fact]
+        public void ClickingAConditionEditsThatCondition()
+        {
+            using var session = Open(Grid);
+            var filter = NewFilter(session, "B", "3");
+            AddFilter(session, filter, "B", "4");
+            var label = session.Ui(() => (LinkLabel)filter.Controls.Find("llblFilter", true).Single());
+            var link = session.Ui(() => label.Links[1]);
+            session.WithDialog<Form_Filter>(() =>
+            {
+                // As a click on the second condition's link does.
+                session.Ui(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(label, new object[] { new LinkLabelLinkClickedEventArgs(link) }));
+                return true;
+            }, dialog =>
+            {
+                Assert.Same(link.LinkData, dialog.FilterEdit);
+                dialog.FilterEdit = new Filter(Filter.Comparison.Contains, "2");
+                Click(dialog, "btnUpdate");
+            });
+            Assert.Equal(new[] { "a2", "a3" }, Rows(session, filter));
         }
 
         [Fact]

@@ -60,13 +60,16 @@ namespace WelmeLio.Core.Forms.CommandStructure
             }
         }
 
-        private void Source_Click(object sender, EventArgs e) => Run((Component)sender);
+        private void Source_Click(object sender, EventArgs e) => Run((Component)sender, null);
 
-        private void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Run((Component)sender);
+        private void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Run((Component)sender, e.Link?.LinkData);
 
-        private void Run(Component source)
+        /// <summary>Runs the source's binding; a clicked link's data is the argument of a binding without its own.</summary>
+        private void Run(Component source, object linkData)
         {
-            if (_bindings.TryGetValue(source, out var binding)) _broker.ExecuteBinding(binding);
+            if (!_bindings.TryGetValue(source, out var binding)) return;
+            if (linkData != null && binding.Args.Length == 0) binding = new CommandBinding(binding.CommandType, binding.Initialize, new[] { linkData });
+            _broker.ExecuteBinding(binding);
         }
     }
 }
