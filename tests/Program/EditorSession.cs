@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using WelmeLio.ApplicationCore.Forms;
@@ -21,6 +22,22 @@ namespace Editor.Tests.Program
         // to the queue of the process's first windows thread, so a later thread's loop never ends.
         private static readonly BlockingCollection<Action> s_programs = new();
         private static readonly Thread s_thread = StartThread();
+
+        /// <summary>
+        /// Makes the sessions' thread the first to use Windows Forms, before any test class makes a
+        /// form on a thread of its own and would take the quit queue from it.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void UseWindowsFormsFirst()
+        {
+            using var done = new ManualResetEventSlim();
+            s_programs.Add(() =>
+            {
+                using (var control = new Control()) _ = control.Handle;
+                done.Set();
+            });
+            done.Wait();
+        }
 
         private readonly ManualResetEventSlim _started = new();
         private readonly ManualResetEventSlim _ended = new();
@@ -181,4 +198,11 @@ namespace Editor.Tests.Program
             _started.Set();
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The compiler's module initializer mark, which .NET Framework 4.8 does not define.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }
