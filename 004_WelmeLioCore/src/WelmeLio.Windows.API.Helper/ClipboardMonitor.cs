@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -71,6 +72,28 @@ namespace WelmeLio.Windows.API.Helper
                 // Another program holds the clipboard; look again next time.
                 return null;
             }
+            catch (Exception)
+            {
+                // A format could not be read: under X some programs give their text for any format
+                // asked, also for one this program puts as a serialized object. That is no data of
+                // ours; look again next time without it.
+                ForgetSerializedFormats();
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Mono reads every format this program has put as a serialized object as one, whoever holds
+        /// the clipboard now; this makes it skip them until this program puts them again.
+        /// </summary>
+        private static void ForgetSerializedFormats()
+        {
+            const BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            var serialized = typeof(DataFormats.Format).GetField("is_serializable", field);
+            var next = typeof(DataFormats.Format).GetField("next", field);
+            if (serialized == null || next == null) return;
+            var format = typeof(DataFormats.Format).GetField("formats", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            for (; format != null; format = next.GetValue(format)) serialized.SetValue(format, false);
         }
 
         [DllImport("user32.dll")]

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using WelmeLio.Core.DynamicTable.CellOperation;
+using WelmeLio.Core.Forms.CommandStructure.Commands;
+using Xunit;
+
+namespace Editor.Tests.Program
+{
+    /// <summary>The clipboard as other programs share it.</summary>
+    public class ClipboardTests
+    {
+        private const string People = "Name,City\r\nAnna,Paris\r\nBob,London\r\nCarl,Rome\r\n";
+
+        [Fact]
+        public void AFormatThatCannotBeReadEndsNothing_AndTheTextOnTheClipboardPastes()
+        {
+            using var session = EditorGrid.Open(People);
+            // Another program's text, with a format whose data does not read back.
+            session.Ui(() =>
+            {
+                var data = new DataObject(DataFormats.UnicodeText, "Name\tCity\r\nZoe\tOslo\r\n");
+                data.SetData("Unreadable", new Unreadable());
+                Clipboard.SetDataObject(data, true);
+            });
+            // The editor looks at the clipboard every 750 ms.
+            Assert.False(SpinWait.SpinUntil(() => session.Finished, 2500), "The editor ended");
+            Assert.Equal("Name\tCity\r\nZoe\tOslo\r\n", session.Ui(() => Clipboard.GetText()));
+            EditorGrid.Select(session, new CellRect(2, 2, 0, 0));
+            Assert.True(EditorGrid.RunCopyPaste(session, typeof(CmdPaste)));
+            Assert.Equal("Name,City|Anna,Paris|Bob,London|Zoe,Oslo", EditorGrid.Cells(session));
+        }
+
+        /// <summary>Data whose serialized form does not read back, as another program's bytes under a format of ours.</summary>
+        [Serializable]
+        private sealed class Unreadable : ISerializable
+        {
+            public Unreadable()
+            {
+            }
+
+            private Unreadable(SerializationInfo info, StreamingContext context) => throw new SerializationException("Not ours");
+
+            public void GetObjectData(SerializationInfo info, StreamingContext context)
+            {
+            }
+        }
+    }
+}
