@@ -4,6 +4,8 @@ using System.Threading;
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
+using WelmeLio.Editor.WinGUI.Wizards.ExportWizard;
 using Xunit;
 
 namespace Editor.Tests.Program
@@ -30,6 +32,25 @@ namespace Editor.Tests.Program
             EditorGrid.Select(session, new CellRect(2, 2, 0, 0));
             Assert.True(EditorGrid.RunCopyPaste(session, typeof(CmdPaste)));
             Assert.Equal("Name,City|Anna,Paris|Bob,London|Zoe,Oslo", EditorGrid.Cells(session));
+        }
+
+        [Fact]
+        public void HtmlExportToTheClipboardReadsBackAsTextAndAsCopyHtmlPutsIt()
+        {
+            using var session = EditorGrid.Open(People);
+            ProgramDialogs.Run<FormExportWizard>(session, () => session.MainForm.CommandBroker.Execute(typeof(CmdExport)), wizard => session.Ui(() =>
+            {
+                ProgramDialogs.Find<RadioButton>(wizard, "rbWholeDocument").Checked = true;
+                ProgramDialogs.Find<RadioButton>(wizard, "rbHtml").Checked = true;
+                ProgramDialogs.Find<RadioButton>(wizard, "rbClipboard").Checked = true;
+                ProgramDialogs.Find<Button>(wizard, "Next >").PerformClick();
+                ProgramDialogs.Find<Button>(wizard, "Finish").PerformClick();
+            }));
+
+            Assert.StartsWith("<table>", session.Ui(() => Clipboard.GetText()));
+            var html = session.Ui(() => Clipboard.GetData(DataFormats.Html) as string);
+            Assert.StartsWith("Version:0.9", html);
+            Assert.Contains("<!--StartFragment--><table>", html);
         }
 
         /// <summary>Data whose serialized form does not read back, as another program's bytes under a format of ours.</summary>

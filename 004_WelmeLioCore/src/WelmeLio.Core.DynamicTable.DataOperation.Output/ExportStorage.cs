@@ -2,6 +2,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.DataOperation.Interfaces;
+using WelmeLio.Core.Forms.Windows;
 
 namespace WelmeLio.Core.DynamicTable.DataOperation.Output
 {
@@ -66,7 +67,10 @@ namespace WelmeLio.Core.DynamicTable.DataOperation.Output
         }
     }
 
-    /// <summary>Collects the text for the clipboard; PutDataOnClipboard places it there in the given format.</summary>
+    /// <summary>
+    /// Collects the text for the clipboard; PutDataOnClipboard places it there in the given format
+    /// and as plain text, which every program reads.
+    /// </summary>
     public class ExportStorageClipBoard : ExportStorageBuffer
     {
         private readonly TextDataFormat _format;
@@ -79,8 +83,18 @@ namespace WelmeLio.Core.DynamicTable.DataOperation.Output
         /// <summary>Call on the UI thread once the export is done.</summary>
         public void PutDataOnClipboard()
         {
-            if (Result.Length > 0) Clipboard.SetText(Result, _format);
-            else Clipboard.Clear();
+            if (Result.Length == 0)
+            {
+                Clipboard.Clear();
+                return;
+            }
+
+            var data = new DataObject();
+            data.SetData(DataFormats.UnicodeText, true, Result);
+            // HTML as Copy HTML puts it, with the header that gives where the fragment is.
+            if (_format == TextDataFormat.Html) Functions.CopyHtmlToDataObject(Result, data);
+            else data.SetText(Result, _format);
+            Clipboard.SetDataObject(data, true);
         }
     }
 }
