@@ -1,8 +1,10 @@
 using System;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
+using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.Wizards.ExportWizard;
@@ -10,7 +12,7 @@ using Xunit;
 
 namespace Editor.Tests.Program
 {
-    /// <summary>The clipboard as other programs share it.</summary>
+    /// <summary>The clipboard as other programs share it, and keys typed in the cell editor.</summary>
     public class ClipboardTests
     {
         private const string People = "Name,City\r\nAnna,Paris\r\nBob,London\r\nCarl,Rome\r\n";
@@ -52,6 +54,31 @@ namespace Editor.Tests.Program
             Assert.StartsWith("Version:0.9", html);
             Assert.Contains("<!--StartFragment--><table>", html);
         }
+
+        [Fact]
+        public void DeleteInTheCellEditorDeletesACharacterAndLeavesTheCell()
+        {
+            using var session = EditorGrid.Open(People);
+            EditorGrid.Select(session, new CellRect(0, 0, 0, 0));
+            var editor = session.Ui(() =>
+            {
+                var grid = EditorGrid.Field<EditorGridView>(EditorGrid.View(session), "_editorGrid");
+                Call(grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
+                var text = EditorGrid.Field<TextBox>(grid, "_editor");
+                text.Select(0, 0);
+                // As the message loop hands a key to the focused control.
+                var key = Message.Create(text.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
+                if (text.PreProcessControlMessage(ref key) != PreProcessControlState.MessageProcessed) Call(text, "WndProc", key);
+                return text;
+            });
+            session.WaitIdle();
+
+            Assert.Equal("nna", session.Ui(() => editor.Visible ? editor.Text : null));
+            Assert.Equal("Name,City|Anna,Paris|Bob,London|Carl,Rome", EditorGrid.Cells(session));
+        }
+
+        private static void Call(Control control, string method, object args) =>
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { args });
 
         /// <summary>Data whose serialized form does not read back, as another program's bytes under a format of ours.</summary>
         [Serializable]

@@ -116,6 +116,13 @@ namespace WelmeLio.Core.DynamicTable.Grid.Editors
             return base.IsInputKey(keyData);
         }
 
+        /// <summary>
+        /// Keys typed here are for the text, so no menu shortcut takes them (as the main window lets
+        /// them through when a text box has the focus; Mono asks the menus already from each
+        /// container the editor sits in).
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => false;
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
