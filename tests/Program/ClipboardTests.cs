@@ -6,13 +6,14 @@ using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.Wizards.ExportWizard;
 using Xunit;
 
 namespace Editor.Tests.Program
 {
-    /// <summary>The clipboard as other programs share it, and keys typed in the cell editor.</summary>
+    /// <summary>The clipboard as other programs share it, and keys typed in the cell editor and the Find box.</summary>
     public class ClipboardTests
     {
         private const string People = "Name,City\r\nAnna,Paris\r\nBob,London\r\nCarl,Rome\r\n";
@@ -66,15 +67,40 @@ namespace Editor.Tests.Program
                 Call(grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
                 var text = EditorGrid.Field<TextBox>(grid, "_editor");
                 text.Select(0, 0);
-                // As the message loop hands a key to the focused control.
-                var key = Message.Create(text.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
-                if (text.PreProcessControlMessage(ref key) != PreProcessControlState.MessageProcessed) Call(text, "WndProc", key);
+                Send(text, Keys.Delete);
                 return text;
             });
             session.WaitIdle();
 
             Assert.Equal("nna", session.Ui(() => editor.Visible ? editor.Text : null));
             Assert.Equal("Name,City|Anna,Paris|Bob,London|Carl,Rome", EditorGrid.Cells(session));
+        }
+
+        [Fact]
+        public void CtrlAInTheFindBoxSelectsNoCells()
+        {
+            using var session = EditorGrid.Open(People);
+            EditorGrid.Select(session, new CellRect(0, 0, 0, 0));
+            session.Execute(typeof(CmdFindApp));
+            var find = session.Ui(() => EditorGrid.Field<TextBox>(EditorGrid.Toolbox(session), "tbFind"));
+            session.Ui(() =>
+            {
+                find.Text = "Rome";
+                find.Focus();
+                Send(find, Keys.Control | Keys.A);
+            });
+            session.WaitIdle();
+
+            // The key is the box's (Mono selects its text by the keyboard's own Ctrl state), not Select All's.
+            Assert.Equal(1, session.Ui(() => EditorGrid.View(session).Selection.Bounds.Size));
+        }
+
+        /// <summary>A key down as the message loop hands it to the focused control, with the modifiers given.</summary>
+        private static void Send(TextBox text, Keys keys)
+        {
+            var args = new object[] { Message.Create(text.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys };
+            var processCmdKey = typeof(TextBox).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (!(bool)processCmdKey.Invoke(text, args)) Call(text, "WndProc", args[0]);
         }
 
         private static void Call(Control control, string method, object args) =>

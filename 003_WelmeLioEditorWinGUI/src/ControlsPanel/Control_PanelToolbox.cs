@@ -161,6 +161,15 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
             base.OnEnter(e);
         }
 
+        /// <summary>
+        /// Keys typed in the find and replace boxes are for their text, as the main window lets them
+        /// through to a text box (Mono asks the menus already from this panel).
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return !(ActiveControl is TextBox) && base.ProcessCmdKey(ref msg, keyData);
+        }
+
         #endregion
 
         #region Protected Methods
