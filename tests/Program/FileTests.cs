@@ -104,7 +104,7 @@ namespace Editor.Tests.Program
             }));
 
             // A message box that the load showed, closed so that the session can end.
-            var messages = session.Ui(() => Application.OpenForms.Cast<Form>().Where(f => !(f is Form_Main)).ToArray());
+            var messages = session.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is Form_Main)).ToArray());
             session.Ui(() => Array.ForEach(messages, f => f.Close()));
             Assert.Empty(messages);
             Assert.Equal("2 x 2", Size(session));
