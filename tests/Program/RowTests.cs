@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
+using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Editor.WinGUI;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.RowEdit;
@@ -134,6 +135,24 @@ namespace Editor.Tests.Program
             Assert.True(EditorGrid.Answer<Form_RowRemoveDuplicate>(session, dialog => ChooseColumn(dialog, "A"), typeof(CmdRowRemoveDuplicate)));
             Assert.Equal("A,B|1,x|2,X", EditorGrid.Cells(session));
             EditorGrid.AssertUndoRedo(session, before);
+        }
+
+        [Fact]
+        public void RemovingTheCurrentLastRowOrColumnMovesTheCurrentCellIntoTheTableAndPaints()
+        {
+            using var session = EditorGrid.Open("A,B,C\r\nx,1,\r\n,,\r\n,,\r\ny,2,\r\n");
+            var grid = EditorGrid.Field<EditorGridView>(EditorGrid.View(session), "_editorGrid");
+            EditorGrid.Select(session, new CellRect(3, 3, 1, 1));
+
+            Assert.True(EditorGrid.Answer<Form_RowRemoveDuplicate>(session, dialog => ChooseColumn(dialog, "A"), typeof(CmdRowRemoveDuplicate)));
+            Assert.Equal(new Cell(1, 2), EditorGrid.Current(session));
+            session.Ui(() => grid.Refresh());
+
+            EditorGrid.Select(session, new CellRect(2, 2, 2, 2));
+            Assert.True(session.Execute(typeof(CmdColumnRemoveEmpty)));
+            Assert.Equal("A,B|x,1|,|y,2", EditorGrid.Cells(session));
+            Assert.Equal(new Cell(1, 2), EditorGrid.Current(session));
+            session.Ui(() => grid.Refresh());
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace WelmeLio.Core.DynamicTable.Grid.EditorGrid
                 g.FillRectangle(back, ClientRectangle);
             if (_largeUpdate > 0)
                 return;
+            CatchUp();
 
             var data = DataRectangle;
             using (var header = new SolidBrush(SystemColors.Control))
