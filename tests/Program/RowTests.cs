@@ -138,6 +138,21 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void RemoveDuplicatesTakesAnAppendedBlankRowForADuplicateOfTheFilesBlankRows_MatchingCase()
+        {
+            using var session = EditorGrid.Open("A,B\r\nx,1\r\n,\r\nX,1\r\n,\r\ny,2\r\n");
+            Assert.True(session.Execute(typeof(CmdRowAdd), CellPlacement.RB_Append));
+
+            Assert.True(EditorGrid.Answer<Form_RowRemoveDuplicate>(session, dialog =>
+            {
+                ChooseColumn(dialog, "A");
+                ChooseColumn(dialog, "B");
+                EditorGrid.Field<CheckBox>(dialog, "cbMatchCase").Checked = true;
+            }, typeof(CmdRowRemoveDuplicate)));
+            Assert.Equal("A,B|x,1|,|X,1|y,2", EditorGrid.Cells(session));
+        }
+
+        [Fact]
         public void RemovingTheCurrentLastRowOrColumnMovesTheCurrentCellIntoTheTableAndPaints()
         {
             using var session = EditorGrid.Open("A,B,C\r\nx,1,\r\n,,\r\n,,\r\ny,2,\r\n");

@@ -16,7 +16,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.RowManipulation
         internal StringComparer Comparer { get; }
     }
 
-    /// <summary>A row seen through a RowAccessor: equal when the key columns hold equal values (a "group by" key).</summary>
+    /// <summary>A row seen through a RowAccessor: equal when the key columns show equal text (a "group by" key).</summary>
     public class RowCompRef : IEquatable<RowCompRef>
     {
         private readonly RowAccessor _accessor;
@@ -33,8 +33,7 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.RowManipulation
             if (other is null) return false;
             foreach (var column in _accessor.Columns)
             {
-                object a = _row[column], b = other._row[column];
-                if (a is string sa && b is string sb ? !_accessor.Comparer.Equals(sa, sb) : !Equals(a, b)) return false;
+                if (!_accessor.Comparer.Equals(Text(column), other.Text(column))) return false;
             }
             return true;
         }
@@ -44,12 +43,11 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.RowManipulation
         public override int GetHashCode()
         {
             var hash = 17;
-            foreach (var column in _accessor.Columns)
-            {
-                var value = _row[column];
-                hash = hash * 31 + (value is string s ? _accessor.Comparer.GetHashCode(s) : value?.GetHashCode() ?? 0);
-            }
+            foreach (var column in _accessor.Columns) hash = hash * 31 + _accessor.Comparer.GetHashCode(Text(column));
             return hash;
         }
+
+        /// <summary>The cell as the view shows it, so an empty cell is alike whether it holds null or "".</summary>
+        private string Text(Column column) => column.FormatValueForDisplay(_row[column]);
     }
 }
