@@ -229,6 +229,24 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void UndoOfRowHeaderUnderASortGivesBackTheRowInItsPlace_AndSaveWritesTheRowsAsShown()
+        {
+            using var session = EditorGrid.Open("A,B\r\n2,x\r\n1,y\r\n3,z\r\n");
+            RightClickHeader(session, 0);
+            EditorGrid.Answer<Form_SortEdit>(session, dialog => { }, typeof(CmdSortEdit), true, true);
+            session.Execute(typeof(CmdMakeHeaderRow));
+            EditorGrid.Select(session, new CellRect(0, 0, 0, 1));
+            var before = EditorGrid.Cells(session);
+            Assert.Equal("A,B|A,B|1,y|2,x|3,z", before);
+
+            Assert.True(session.Execute(typeof(CmdMakeRowHeader), true));
+            EditorGrid.AssertUndoRedo(session, before);
+            session.Execute(typeof(WelmeLio.Core.Forms.CommandStructure.Commands.CmdUndo));
+            Assert.True(session.Execute(typeof(CmdDocumentSave)));
+            Assert.Equal("A,B\r\n1,y\r\n2,x\r\n3,z\r\n", System.IO.File.ReadAllText(session.Ui(() => session.MainForm.DocumentPath)));
+        }
+
+        [Fact]
         public void HeaderRowPutsTheColumnNamesInAFirstRow_UndoAndRedo()
         {
             using var session = EditorGrid.Open(Columns);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WelmeLio.Core.DynamicTable.ReportSource.Views;
 
 namespace WelmeLio.Core.DynamicTable.ReportSource.Capture
 {
@@ -75,19 +76,20 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.Capture
         internal override void Reverse(Table table) => table.RemoveRows(_rows);
     }
 
-    /// <summary>Rows taken out of the table and their positions before, ascending.</summary>
+    /// <summary>Rows taken out of the table and their positions before, ascending, in the table and in each view.</summary>
     internal sealed class RowsRemovedChange : CapturedChange
     {
-        private readonly int[] _indices;
-        private readonly Row[] _rows;
+        private readonly List<KeyValuePair<int, Row>> _rows;
+        private readonly Dictionary<View, List<KeyValuePair<int, Row>>> _shown = new Dictionary<View, List<KeyValuePair<int, Row>>>();
 
-        internal RowsRemovedChange(int[] indices, Row[] rows)
+        internal RowsRemovedChange(List<KeyValuePair<int, Row>> rows)
         {
-            _indices = indices;
             _rows = rows;
         }
 
-        internal override void Reverse(Table table) => table.InsertRowsAt(_indices, _rows);
+        internal void Shown(View view, List<KeyValuePair<int, Row>> rows) => _shown[view] = rows;
+
+        internal override void Reverse(Table table) => table.InsertRowsAt(_rows, _shown);
     }
 
     internal sealed class RowOrderChange : CapturedChange

@@ -165,16 +165,22 @@ namespace WelmeLio.Core.DynamicTable.ReportSource.Views
             RowList.RaiseBlockChange(RowBlockChangeType.Replaced);
         }
 
-        internal void OnRowsRemoved(HashSet<Row> removed)
+        /// <summary>Takes the removed rows out; returns those the view showed with their positions before, ascending.</summary>
+        internal List<KeyValuePair<int, Row>> OnRowsRemoved(HashSet<Row> removed)
         {
-            var items = RowList.Items;
-            var first = items.FindIndex(removed.Contains);
-            if (first < 0) return;
-            var kept = items.Where(r => !removed.Contains(r)).ToList();
-            var count = items.Count - kept.Count;
-            RowList.Items = kept;
-            if (kept.Count == 0) RowList.RaiseBlockChange(RowBlockChangeType.Cleared);
-            else RowList.RaiseRowChange(RowChangeType.Delete, first, count);
+            var taken = RowList.Take(removed);
+            if (taken.Count == 0) return taken;
+            if (RowList.Count == 0) RowList.RaiseBlockChange(RowBlockChangeType.Cleared);
+            else RowList.RaiseRowChange(RowChangeType.Delete, taken[0].Key, taken.Count);
+            return taken;
+        }
+
+        /// <summary>Puts rows back at the positions OnRowsRemoved gave for them.</summary>
+        internal void OnRowsRestored(List<KeyValuePair<int, Row>> rows)
+        {
+            if (rows.Count == 0) return;
+            RowList.PutBack(rows);
+            RowList.RaiseRowChange(RowChangeType.Insert, rows[0].Key, rows.Count);
         }
 
         internal void OnRowOrderChanged()

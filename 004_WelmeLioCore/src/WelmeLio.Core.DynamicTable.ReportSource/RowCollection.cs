@@ -135,6 +135,30 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
 
         internal void ResetSort() => _sort = RowSort.Empty;
 
+        /// <summary>Takes the rows of remove out; returns them with their positions before, ascending.</summary>
+        internal List<KeyValuePair<int, Row>> Take(HashSet<Row> remove)
+        {
+            var taken = new List<KeyValuePair<int, Row>>();
+            var kept = new List<Row>(Items.Count);
+            for (var i = 0; i < Items.Count; i++)
+            {
+                if (remove.Contains(Items[i])) taken.Add(new KeyValuePair<int, Row>(i, Items[i]));
+                else kept.Add(Items[i]);
+            }
+            if (taken.Count > 0) Items = kept;
+            return taken;
+        }
+
+        /// <summary>Puts rows taken out back at their positions before (ascending).</summary>
+        internal void PutBack(List<KeyValuePair<int, Row>> rows)
+        {
+            var items = new List<Row>(Items.Count + rows.Count);
+            int next = 0, source = 0;
+            while (next < rows.Count || source < Items.Count)
+                items.Add(next < rows.Count && (rows[next].Key <= items.Count || source >= Items.Count) ? rows[next++].Value : Items[source++]);
+            Items = items;
+        }
+
         internal void RaiseRowChange(RowChangeType change, int index, int count) =>
             RowChange?.Invoke(this, new RowChangeEventArgs(change, index, count));
 

@@ -261,60 +261,43 @@ namespace WelmeLio.Core.DynamicTable.ReportSource
             foreach (var view in _views.ToList()) view.OnRowsInserted(index, rows, view == origin ? originPosition : -1);
         }
 
-        /// <summary>Puts rows back at their former positions (ascending).</summary>
-        internal void InsertRowsAt(int[] indices, Row[] rows)
+        /// <summary>Puts rows back at their former positions (ascending), in the table and in the views that showed them.</summary>
+        internal void InsertRowsAt(List<KeyValuePair<int, Row>> rows, Dictionary<View, List<KeyValuePair<int, Row>>> shown)
         {
-            var total = _rows.Items.Count + rows.Length;
-            var items = new List<Row>(total);
-            int next = 0, source = 0;
-            for (var position = 0; position < total; position++)
-            {
-                if (next < rows.Length && (indices[next] <= position || source >= _rows.Items.Count))
-                {
-                    Attach(rows[next]);
-                    items.Add(rows[next++]);
-                }
-                else
-                {
-                    items.Add(_rows.Items[source++]);
-                }
-            }
-            _rows.Items = items;
+            foreach (var pair in rows) Attach(pair.Value);
+            _rows.PutBack(rows);
             StructureChangeCount++;
-            Record(Capturing ? new RowsInsertedChange(rows) : null);
-            _rows.RaiseRowChange(RowChangeType.Insert, indices[0], rows.Length);
-            foreach (var view in _views.ToList()) view.OnRowsInserted(-1, rows, -1);
+            var inserted = rows.Select(p => p.Value).ToArray();
+            Record(Capturing ? new RowsInsertedChange(inserted) : null);
+            _rows.RaiseRowChange(RowChangeType.Insert, rows[0].Key, rows.Count);
+            foreach (var view in _views.ToList())
+            {
+                if (shown.TryGetValue(view, out var positions)) view.OnRowsRestored(positions);
+                else view.OnRowsInserted(-1, inserted, -1);
+            }
         }
 
         internal void RemoveRows(ICollection<Row> rows)
         {
             if (rows.Count == 0) return;
             var remove = new HashSet<Row>(rows);
-            var indices = new List<int>();
-            var removed = new List<Row>();
-            var kept = new List<Row>(Math.Max(0, _rows.Items.Count - remove.Count));
-            for (var i = 0; i < _rows.Items.Count; i++)
-            {
-                var row = _rows.Items[i];
-                if (remove.Contains(row))
-                {
-                    indices.Add(i);
-                    removed.Add(row);
-                    row.Attached = false;
-                    _ids.Remove(row.ID);
-                }
-                else
-                {
-                    kept.Add(row);
-                }
-            }
+            var removed = _rows.Take(remove);
             if (removed.Count == 0) return;
-            _rows.Items = kept;
+            foreach (var pair in removed)
+            {
+                pair.Value.Attached = false;
+                _ids.Remove(pair.Value.ID);
+            }
             StructureChangeCount++;
-            Record(Capturing ? new RowsRemovedChange(indices.ToArray(), removed.ToArray()) : null);
-            if (kept.Count == 0) _rows.RaiseBlockChange(RowBlockChangeType.Cleared);
-            else _rows.RaiseRowChange(RowChangeType.Delete, indices[0], removed.Count);
-            foreach (var view in _views.ToList()) view.OnRowsRemoved(remove);
+            var change = Capturing ? new RowsRemovedChange(removed) : null;
+            Record(change);
+            if (_rows.Count == 0) _rows.RaiseBlockChange(RowBlockChangeType.Cleared);
+            else _rows.RaiseRowChange(RowChangeType.Delete, removed[0].Key, removed.Count);
+            foreach (var view in _views.ToList())
+            {
+                var shown = view.OnRowsRemoved(remove);
+                change?.Shown(view, shown);
+            }
         }
 
         internal void SetRowOrder(IList<Row> order)
