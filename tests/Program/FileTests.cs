@@ -248,6 +248,7 @@ namespace Editor.Tests.Program
             var path = WriteFile("people.csv", People);
             using var session = EditorSession.Start(path);
             session.Ui(() => Clipboard.SetText(People));
+            ProgramDialogs.WaitFor(session, ClipboardData.HaveClipboardData);
 
             bool Offered(Type command, params object[] args) => ProgramDialogs.Run<FormImportTextWizard, bool>(session, () => Broker(session).Execute(command, args), wizard => session.Ui(() =>
             {
