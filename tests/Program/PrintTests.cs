@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelmeLio.Core.Forms.Dialogs.Printing;
 using WelmeLio.Core.Forms.SettingsSpecialised;
@@ -69,11 +68,11 @@ namespace Editor.Tests.Program
             var before = Jobs();
 
             // The print dialog (Mono's own form), answered OK.
-            var print = Task.Run(() => session.Execute(typeof(CmdPrint)));
-            Form dialog = null;
-            ProgramDialogs.WaitFor(session, () => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Print")) != null);
-            session.Ui(() => ProgramDialogs.Find<Button>(dialog, "OK").PerformClick());
-            Assert.True(print.Wait(30000));
+            session.ExecuteWithDialog<Form>(typeof(CmdPrint), dialog =>
+            {
+                Assert.Equal("Print", dialog.Text);
+                ProgramDialogs.Find<Button>(dialog, "OK").PerformClick();
+            });
 
             Assert.NotEmpty(Jobs().Except(before));
         }
