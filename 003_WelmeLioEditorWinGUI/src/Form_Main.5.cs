@@ -238,8 +238,8 @@ namespace WelmeLio.Editor.WinGUI {
         internal bool DocumentIsDirty() {
             if (_cvhMainDocument != null && HaveDocument()) {
                 // A document counts as dirty when it has changes and the undo stack is not at the
-                // point where it was last saved, or when the undo stack holds commands that change
-                // persisted data regardless of that point.
+                // point where it was last saved, or when commands that change persisted data lie
+                // between that point and the current one.
                 if ((_documentFile.IsDirty() && !_cmdBroker.UndoStack.AtStorageMarker()) || _cmdBroker.UndoStack.ContainsPersistCommands()) {
                     return true;
                 }

@@ -38,6 +38,24 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void WithHeaderUntickedOnTheClipboardFormatPasteKeepsTheFirstLine()
+        {
+            using var session = EditorGrid.Open(People);
+            session.Ui(() =>
+            {
+                // A format added in Tools > File Separators as the clipboard default, its Header unticked.
+                var format = session.Context.SeparatorFormats.AddNextName("New Format");
+                format.Reset();
+                format.ClipboardDefault = true;
+                format.FirstRowHeader = false;
+                Clipboard.SetText("Zoe\tOslo\r\nYan\tLima\r\n");
+            });
+            EditorGrid.Select(session, new CellRect(2, 2, 0, 0));
+            Assert.True(EditorGrid.RunCopyPaste(session, typeof(CmdPaste)));
+            Assert.Equal("Name,City|Anna,Paris|Bob,London|Zoe,Oslo|Yan,Lima", EditorGrid.Cells(session));
+        }
+
+        [Fact]
         public void HtmlExportToTheClipboardReadsBackAsTextAndAsCopyHtmlPutsIt()
         {
             using var session = EditorGrid.Open(People);

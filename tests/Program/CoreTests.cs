@@ -173,6 +173,18 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void WithNoEncodingStoredAFileWithoutAByteOrderMarkIsSavedWithoutOne()
+        {
+            var path = Write("plain.csv", "a,b\n1,2\n");
+            using var session = EditorSession.Start(path);
+            Type(session, 0, 0, "3");
+            Assert.True(session.Execute(typeof(CmdDocumentSave)));
+            var text = Encoding.ASCII.GetString(File.ReadAllBytes(path));
+            Assert.StartsWith("a,b", text);
+            Assert.Contains("3,2", text);
+        }
+
+        [Fact]
         public void SaveAsWritesANewFileInTheSameFormatAndEncoding_AndTheWindowFollowsIt()
         {
             var path = WriteTabs("data.tsv");

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
+using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Editor.WinGUI;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.RowEdit;
@@ -191,6 +192,24 @@ namespace Editor.Tests.Program
 
             Assert.True(session.Execute(typeof(CmdRowMoveDown)));
             Assert.Equal("A,B|2,y|1,x|3,z", EditorGrid.Cells(session));
+        }
+
+        [Fact]
+        public void ASavedMoveLeavesTheDocumentSaved_AMoveAfterItOrItsUndoDoNot()
+        {
+            using var session = EditorGrid.Open(Rows);
+            bool Dirty() => session.Ui(() => session.MainForm.DocumentIsDirty());
+            EditorGrid.SelectRows(session, 0, 1);
+            Assert.True(session.Execute(typeof(CmdRowMoveDown)));
+            Assert.True(session.Execute(typeof(CmdDocumentSave)));
+            Assert.False(Dirty());
+
+            Assert.True(session.Execute(typeof(CmdRowMoveDown)));
+            Assert.True(Dirty());
+            Assert.True(session.Execute(typeof(CmdUndo)));
+            Assert.False(Dirty());
+            Assert.True(session.Execute(typeof(CmdUndo)));
+            Assert.True(Dirty());
         }
 
         [Fact]

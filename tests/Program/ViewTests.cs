@@ -204,6 +204,25 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void PagePerRowInsertsAndDuplicatesRightAfterTheCurrentRecord()
+        {
+            using var session = Open(Grid);
+            Select(session, new CellRect(1, 1, 0, 0));
+            session.Execute(typeof(CmdPagePerRow));
+            var page = Window<Form_PagePerRow>(session);
+            void Press(string button) => session.Ui(() => page.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == button).PerformClick());
+
+            Press("tsbRowInsert");
+            session.WaitIdle();
+            Assert.Equal(new[] { "a1|b1|c1", "a2|b2|c2", "||", "a3|b3|c3", "a4|b4|c4" }, Cells(session));
+            session.Execute(typeof(CmdUndo));
+            Select(session, new CellRect(1, 1, 0, 0));
+            Press("tsbRowDuplicate");
+            session.WaitIdle();
+            Assert.Equal(new[] { "a1|b1|c1", "a2|b2|c2", "a2|b2|c2", "a3|b3|c3", "a4|b4|c4" }, Cells(session));
+        }
+
+        [Fact]
         public void CellContentViewerFollowsTheCurrentRow()
         {
             using var session = Open(Grid);

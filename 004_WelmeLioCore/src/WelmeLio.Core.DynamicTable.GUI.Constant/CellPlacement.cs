@@ -7,8 +7,6 @@ namespace WelmeLio.Core.DynamicTable.GUI.Constant
     {
         /// <summary>No placement: values go into the selection itself.</summary>
         NA,
-        Above,
-        Below,
         Before,
         After,
         Append,
@@ -23,6 +21,10 @@ namespace WelmeLio.Core.DynamicTable.GUI.Constant
 
         /// <summary>Appending to the end, whatever the selection.</summary>
         Absolute = BondEnd,
+
+        // The row names of Before and After.
+        Above = Before,
+        Below = After,
 
         // The names bound to the menus and toolbar buttons.
         RB_Before = Before,

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using WelmeLio.Core.Forms.CommandStructure.Interfaces;
 
 namespace WelmeLio.Core.Forms.CommandStructure
@@ -62,7 +63,21 @@ namespace WelmeLio.Core.Forms.CommandStructure
 
         public bool AtStorageMarker() => _stored && Top == _marker;
 
-        public bool ContainsPersistCommands() => _undo.Exists(command => command is ICommandPersist);
+        /// <summary>
+        /// True when a command that changes persisted data lies between the stored point and the
+        /// current position, done or undone; before the first store, when any done one does. A
+        /// stored point that can no longer be reached counts as such a change.
+        /// </summary>
+        public bool ContainsPersistCommands()
+        {
+            if (!_stored || _marker == null) return _undo.Exists(IsPersist);
+            var index = _undo.IndexOf(_marker);
+            if (index >= 0) return _undo.Skip(index + 1).Any(IsPersist);
+            index = _redo.IndexOf(_marker);
+            return index < 0 || _redo.Skip(index).Any(IsPersist);
+        }
+
+        private static bool IsPersist(ICommandUndo command) => command is ICommandPersist;
 
         /// <summary>Records an executed command; a new command ends the redo history.</summary>
         internal void Push(ICommandUndo command)

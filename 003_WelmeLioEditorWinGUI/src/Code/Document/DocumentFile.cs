@@ -985,12 +985,12 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
         }
 
         /// <summary>
-        /// Missing settings fall back to UTF8, default line breaks and no trailing line.
+        /// Missing settings fall back to UTF-8 without a byte order mark, default line breaks and no trailing line.
         /// </summary>
         private void ApplyDefaultFormats()
         {
             Setting settingText = ExecutionContext.Current.UserSettings.AddPath("Application\\TextDefaults");
-            _encDocument = settingText.GetValue("Encoding", TextFileEncoding.EncodingSupported.UTF8);
+            _encDocument = settingText.GetValue("Encoding", TextFileEncoding.EncodingSupported.UTF8WithoutBOM);
             _breakRow = settingText.GetValue("RowBreak", default(LineBreakFormat));
             _breakCell = settingText.GetValue("CellBreak", default(LineBreakFormat));
             _bTrailingLine = settingText.GetValue("TrailingLine", false);
@@ -998,7 +998,7 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
 
         private TextFileEncoding.EncodingSupported GetDefaultEncoding()
         {
-            return ExecutionContext.Current.UserSettings.AddPath("Application\\TextDefaults").GetValue("Encoding", TextFileEncoding.EncodingSupported.UTF8);
+            return ExecutionContext.Current.UserSettings.AddPath("Application\\TextDefaults").GetValue("Encoding", TextFileEncoding.EncodingSupported.UTF8WithoutBOM);
         }
 
         /// <summary>

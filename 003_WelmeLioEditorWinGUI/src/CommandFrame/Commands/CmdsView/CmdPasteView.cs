@@ -198,8 +198,9 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 
                     DelimeterSet tokens;
 
-                    // A configured DefaultFormat decides the separators; without one the text is
-                    // split on tabs.
+                    // A configured DefaultFormat decides the separators and whether the first line
+                    // is a header, as Copy writes them; without one the text is split on tabs and
+                    // has a header line.
                     if (_formatDefault != null)
                     {
                         tokens = _formatDefault.ToTokens();
@@ -213,7 +214,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 
                     // Cell size is limited to the configured maximum; boolLongSize reports an
                     // over-long cell but is not acted on here.
-                    CellBlock cb = CellBlock.FromDelimetedText(strData, tokens, true, ExecutionContext.Current.MaxCellSizeBytes, out Boolean boolLongSize);
+                    CellBlock cb = CellBlock.FromDelimetedText(strData, tokens, _formatDefault?.FirstRowHeader ?? true, ExecutionContext.Current.MaxCellSizeBytes, out Boolean boolLongSize);
 
                     if (cpUse == CellPlacement.NA && cb.IsSingle())
                     {
