@@ -38,6 +38,10 @@ namespace Editor.Tests.Program
         private static T Window<T>(EditorSession session) where T : Form =>
             session.Ui(() => Application.OpenForms.OfType<T>().SingleOrDefault());
 
+        /// <summary>Clicks the item of the form's tool strips that has the name (on the program's thread).</summary>
+        private static void ClickTool(Form form, string name) =>
+            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == name).PerformClick();
+
         [Fact]
         public void ZoomInAndOutChangeTheGridFontAndNormalRestoresIt()
         {
@@ -194,7 +198,7 @@ namespace Editor.Tests.Program
                 var editors = page.Controls.Find("tlpData", true).Single().Controls.OfType<TextBox>().OrderBy(t => t.TabIndex).ToArray();
                 Assert.Equal("b3", editors[1].Text);
                 editors[1].Text = "page";
-                page.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == "tsbSaveTop").PerformClick();
+                ClickTool(page, "tsbSaveTop");
             });
             Assert.Equal("page", Cell(session, 2, 1));
             session.Execute(typeof(CmdUndo));
@@ -210,14 +214,13 @@ namespace Editor.Tests.Program
             Select(session, new CellRect(1, 1, 0, 0));
             session.Execute(typeof(CmdPagePerRow));
             var page = Window<Form_PagePerRow>(session);
-            void Press(string button) => session.Ui(() => page.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == button).PerformClick());
 
-            Press("tsbRowInsert");
+            session.Ui(() => ClickTool(page, "tsbRowInsert"));
             session.WaitIdle();
             Assert.Equal(new[] { "a1|b1|c1", "a2|b2|c2", "||", "a3|b3|c3", "a4|b4|c4" }, Cells(session));
             session.Execute(typeof(CmdUndo));
             Select(session, new CellRect(1, 1, 0, 0));
-            Press("tsbRowDuplicate");
+            session.Ui(() => ClickTool(page, "tsbRowDuplicate"));
             session.WaitIdle();
             Assert.Equal(new[] { "a1|b1|c1", "a2|b2|c2", "a2|b2|c2", "a3|b3|c3", "a4|b4|c4" }, Cells(session));
         }
