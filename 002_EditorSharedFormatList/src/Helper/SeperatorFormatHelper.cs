@@ -70,7 +70,11 @@ namespace Editor.Shared.FormatList.Helper
         {
             strExtension = CleanExtension(strExtension);
 
-            // An empty extension matches nothing here and falls through to creating a format.
+            // A name with no extension gets the default format, which is not added: no later
+            // lookup could find it again.
+            if (strExtension.Length == 0)
+                return FromKnownExtension(strExtension);
+
             SeparatorFormat sfFound = formatCollection.FirstOrDefault(item => item.HasExtension(strExtension));
 
             if (sfFound == null)
