@@ -132,13 +132,15 @@ namespace WelmeLio.Editor.WinGUI.Code.ExternalEditor
 
 			sb.Append(ExecutionContext.Current.TempDataPath);
 			sb.Append(System.IO.Path.DirectorySeparatorChar);
-			// Name is document-column-row, e.g. "data-3-17.txt", so each cell of a document gets
-			// its own file.
+			// Name is document-column-row-unique, e.g. "data-3-17-<guid>.txt", so each extract
+			// gets its own file even for documents with the same file name.
 			sb.Append(System.IO.Path.GetFileNameWithoutExtension(Document.DocumentPath));
 			sb.Append("-");
 			sb.Append(ColumnID);
 			sb.Append("-");
 			sb.Append(RowID);
+			sb.Append("-");
+			sb.Append(Guid.NewGuid().ToString("N"));
 			sb.Append(strExt);
 
 			return sb.ToString();
