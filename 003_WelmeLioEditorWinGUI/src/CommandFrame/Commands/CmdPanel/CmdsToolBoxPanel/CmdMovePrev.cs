@@ -124,7 +124,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel
             // Enabled whenever the target is a toolbox panel with a rule to search for.
             if ((target.Control as Control_PanelToolbox)?.HasRule() == true)
             {
-                return CommandState.Enable;
+                return CommandState.Enabled;
             }
 
             return CommandState.NotSet;
