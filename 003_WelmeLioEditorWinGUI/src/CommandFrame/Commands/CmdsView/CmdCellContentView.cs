@@ -36,8 +36,8 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView
 			mainForm=(Form_Main)target.Control.FindForm();
 			cmdState=CommandState.Visible;
 			// While the view is showing the state is Visible and Checked; otherwise it is Visible
-			// combined with Disabled.
-			cmdState|=mainForm.CellContentView_IsShowing() ? CommandState.Checked:CommandState.Disabled;
+			// only.
+			if(mainForm.CellContentView_IsShowing()) cmdState|=CommandState.Checked;
 			return cmdState;
 		}
 
