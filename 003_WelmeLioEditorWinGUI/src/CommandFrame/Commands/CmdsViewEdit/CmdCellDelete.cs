@@ -140,7 +140,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit
             // Whole-row and whole-column selections are excluded; this command applies only to a
             // plain block of cells.
             if (cv != null && !cv.Selection.IsEmpty() && !cv.Selection.IsColumns() && !cv.Selection.IsRows())
-                return CommandState.None;
+                return CommandState.Enabled;
 
             return CommandState.Disabled;
         }
