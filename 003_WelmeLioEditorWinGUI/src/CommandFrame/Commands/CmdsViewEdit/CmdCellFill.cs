@@ -134,7 +134,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit
                     // Filling upward needs at least two rows: one to copy from and one to fill.
                     if (cli.Selection.Bounds.Height > 1)
 
-                        return CommandState.None;
+                        return CommandState.Enabled;
                 }
             }
 
