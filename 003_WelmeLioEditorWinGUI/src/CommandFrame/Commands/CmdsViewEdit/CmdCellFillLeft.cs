@@ -59,7 +59,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewEdit
                     // single-column block leaves the command disabled.
                     if (cli.Selection.Bounds.Width > 1)
 
-                        return CommandState.None;
+                        return CommandState.Enabled;
                 }
             }
 
