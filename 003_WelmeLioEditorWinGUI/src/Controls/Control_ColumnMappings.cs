@@ -69,6 +69,8 @@ namespace WelmeLio.Editor.WinGUI.Controls
 				// mappings from scratch.
 				if (!object.Equals(_columnsSource, value))
 				{
+					Editor_Close();
+
 					if (_columnsSource != null)
 					{
 						Mappings_SourceClose();
@@ -108,6 +110,7 @@ namespace WelmeLio.Editor.WinGUI.Controls
 					Mapping_DestInitialise(_columnsDestination);
 					// Runs after the drop-down exists, because it sets the drop-down width.
 					UpdateColumnProportions(true);
+					MappingsToControls();
 				}
 			}
 		}
