@@ -353,6 +353,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
             ControlHelper.SuspendDrawing(pnlEditor);
             pnlEditor.SuspendLayout();
             KillEditor();
+            _cellEd = null;
 
             if ((object)typeEditor != null)
             {
