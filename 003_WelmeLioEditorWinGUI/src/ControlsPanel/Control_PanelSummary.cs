@@ -455,14 +455,16 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
         {
             _bListUpdate = true;
     
+            // The selection is read before the column list is replaced and then put back, so
+            // the same columns stay selected across column changes.
+            Column[] acolPreviously = control_ColumnSelect.SelectedColumns;
+            Column colPreviously = cbSummaryColumn.SelectedValue as Column;
+
             control_ColumnSelect.Columns = null;
             cbSummaryColumn.DataSource = null;
 
             if ((ReportView != null) && (ReportView.DataView != null))
             {
-                // The selection is read before the column list is replaced and then put back, so
-                // the same columns stay selected across column changes.
-                Column[] acolPreviously = control_ColumnSelect.SelectedColumns;
                 ListEntryCollection lecColumns;
 
                 control_ColumnSelect.Columns = ReportView.DataView.Columns;
@@ -471,7 +473,7 @@ namespace WelmeLio.Editor.WinGUI.ControlsPanel
                 lecColumns = new ListEntryCollection(ReportView.DataView.Columns, "Name");
                 // The previous summary column is kept when there is one; otherwise the left column
                 // of the main selection is used.
-                Column colSummarize = cbSummaryColumn.SelectedValue as Column ?? GetDefaultColumn();
+                Column colSummarize = colPreviously ?? GetDefaultColumn();
         
                 cbSummaryColumn.DataSource = lecColumns;
                 cbSummaryColumn.DisplayMember = "Name";
