@@ -63,7 +63,7 @@ public class Control_View : UserControl, ICellSelectionContainer, IGridDisplay
 	private ToolStripSplitButton tbbDocumentFormat;
 	private IContainer components;
 
-	private float _fltFontBaseSize = 0.9f;
+	private float _fltFontBaseSize = 9f;
 
 	#endregion
 
