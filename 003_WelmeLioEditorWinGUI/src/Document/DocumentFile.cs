@@ -703,6 +703,7 @@ namespace WelmeLio.Editor.WinGUI.Document
 			 // Reset so the next import does not clear or empty the table.
 			 _bOverwriteHeader = false;
 			 _bOverwriteCells = false;
+			_fileTracker.HoldChangeCheck = false;
 		} // LoadDocument_Close()
 
 		/// <summary>

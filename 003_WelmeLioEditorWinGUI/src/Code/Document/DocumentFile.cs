@@ -316,7 +316,7 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
 
                 CheckTokens(strPath);
                 // Change checking is held from here until EndLoad syncs the tracker after a
-                // successful load.
+                // successful load, or until LoadDocument_Close ends a failed one.
                 _fileTracker.HoldChangeCheck = true;
 
                 _csvReader = new CSVReader(strPath,
@@ -865,6 +865,7 @@ namespace WelmeLio.Editor.WinGUI.Code.Document
             _bOverwriteHeader = false;
             _bOverwriteCells = false;
             _bRefreshing = false;
+            _fileTracker.HoldChangeCheck = false;
         }
 
         /// <summary>
