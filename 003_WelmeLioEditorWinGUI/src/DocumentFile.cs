@@ -783,6 +783,7 @@ namespace WelmeLio.Editor.WinGUI
 
             _bOverwriteHeader = false;
             _bOverwriteCells = false;
+            _fileTracker.HoldChangeCheck = false;
             return;
           }
 
