@@ -176,6 +176,13 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// <param name="ccSource">The command collection to add.</param>
 		public void Add(EditorCmdCollection ccSource)
 		{
+			foreach(EditorCmd cv in ccSource)
+			{
+				if (this.Contains(cv.Name))
+				{
+					throw new ArgumentException("A EditorCmd with name '" + cv.Name + "' already exists on the EditorCmdCollection", "EditorCmd");
+				}
+			}
 			int nStartOrdinals = _lstEditorCmds.Count;
 			EditorCmd cvNewCmd;
 			foreach(EditorCmd cv in ccSource)
