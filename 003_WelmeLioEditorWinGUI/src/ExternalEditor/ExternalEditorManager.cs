@@ -172,8 +172,7 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 
                      if ( _procEditor.HasExited )
                      {
-                        // May return null, in which case the next poll calls ShowEditor again and
-                        // launches another process.
+                        // May return null, in which case the polling loop closes the instance.
                         _procEditor = FindProcessInstance( _editorCmd.ExePath );
                      }
                   }
@@ -509,6 +508,14 @@ namespace WelmeLio.Core.Forms.ExternalEditor
                            // An instance with no editor process is launched here, on the watcher
                            // thread, rather than by Add.
                            editInstance.ShowEditor();
+                           // An editor that has already exited, and left no process to watch, is
+                           // closed after what it wrote is taken.
+                           if ( !editInstance.HasEditor() )
+                           {
+                              if ( editInstance.HasFileChanged( true ) )
+                                  work.Enqueue( editInstance );
+                              refresh.Enqueue( editInstance );
+                           }
                         }
                      }
                      catch ( Exception )
