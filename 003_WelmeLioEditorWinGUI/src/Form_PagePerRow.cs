@@ -583,8 +583,11 @@ namespace WelmeLio.Editor.WinGUI
                 CmdEditCapture cmdEdit = new CmdEditCapture(_viewControl);
                 for (int nColumn = 0; nColumn < _viewCurrent.Columns.Count; nColumn++)
                 {
-                    cellEditor = GetCurrentEditor(nColumn);
-                    _viewCurrent.SetValue(_nPosition, nColumn, cellEditor.CellValue);
+                    // Editors are matched by the column in their label, so a removed or moved
+                    // column still gets the value edited for it.
+                    cellEditor = GetEditorForColumn(_viewCurrent.Columns[nColumn]);
+                    if (cellEditor != null)
+                        _viewCurrent.SetValue(_nPosition, nColumn, cellEditor.CellValue);
                 }
                 MainForm.CommandBroker.Execute(cmdEdit);
                 _bDataChanged = false;
@@ -755,6 +758,17 @@ namespace WelmeLio.Editor.WinGUI
         private ICellEditor GetCurrentEditor(int intColumn)
         {
             return _acellEditors[intColumn];
+        }
+
+        private ICellEditor GetEditorForColumn(Column column)
+        {
+            for (int nSlot = 0; nSlot < _acellEditors.Length; nSlot++)
+            {
+                Label label = tlpData.GetControlFromPosition(0, nSlot) as Label;
+                if (label != null && Equals(label.Tag, column))
+                    return _acellEditors[nSlot];
+            }
+            return null;
         }
 
         /// <summary>
