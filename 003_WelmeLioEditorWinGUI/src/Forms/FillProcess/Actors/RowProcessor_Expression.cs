@@ -139,7 +139,7 @@ namespace WelmeLio.Editor.WinGUI.Forms.FillProcess.Actors
             if (_outputType == OutputType.Number)
             {
                 // Number output converts column values as Float; the default for a missing value
-                // is decimal zero.
+                // is double zero.
                 return Column.StorageType.Float;
             }
 
@@ -154,7 +154,7 @@ namespace WelmeLio.Editor.WinGUI.Forms.FillProcess.Actors
                     return string.Empty;
                 
                 case OutputType.Number:
-                    return decimal.Zero;
+                    return 0d;
                 
                 default:
                     return null;
