@@ -324,8 +324,15 @@ namespace WelmeLio.Editor.WinGUI.Forms.Navigation
 			// Ignore event if loading controls etc
 			if (_bLoading == true) { return; }
 
-			// Inserting, Deleted and Updated use e.Index directly as the list position. Reset
-			// rebuilds the whole list in the current mode.
+			// Inserting, Deleted and Updated use e.Index directly as the list position when the
+			// list shows every column. A filtered list, and Reset, rebuild the whole list in the
+			// current mode.
+			if ((rbFilterColumns.Checked == true) && (_reMaskHighlight != null) &&
+				((e.Change == ColumnViewChangeType.Inserting) || (e.Change == ColumnViewChangeType.Deleted) || (e.Change == ColumnViewChangeType.Updated)))
+			{
+				ReloadAll(true);
+				return;
+			}
 			switch (e.Change)
 			{
 				case ColumnViewChangeType.Inserting:
