@@ -200,8 +200,8 @@ namespace WelmeLio.Editor.WinGUI.Forms.Navigation
 
 				// The controls are one-based while m_nPosition is zero-based, so row index 0 shows
 				// as 1.
-				this.tbLine.Value = this.m_nPosition + 1;
-				this.nudLine.Value = this.m_nPosition + 1;
+				this.tbLine.Value = this.controlView != null ? this.m_nPosition + 1 : this.tbLine.Minimum;
+				this.nudLine.Value = this.controlView != null ? this.m_nPosition + 1 : this.nudLine.Minimum;
 
 				if(this.cbTrackRow.Checked 
 				&& this.controlView != null)
