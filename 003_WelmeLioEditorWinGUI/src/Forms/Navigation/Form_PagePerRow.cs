@@ -269,12 +269,9 @@ namespace WelmeLio.Editor.WinGUI.Forms.Navigation
                 case ColumnChangeType.Remove:
                 case ColumnChangeType.Move:
                 case ColumnChangeType.Change:
-                    // Editors are matched to columns by index. After a removal those indices no
-                    // longer line up, so saving would write values into the wrong columns.
-                    if (e.Change != ColumnChangeType.Remove)
-                    {
-                        Row_SaveData();
-                    }
+                    // Editors are matched to columns through their labels, so what was edited is
+                    // saved to the same columns after an addition, removal or move.
+                    Row_SaveData();
                     ColumnEditors_CreateSchema();
 
                     // Row_UpdatePosition returns false when index and row ID are unchanged. The
@@ -444,11 +441,14 @@ namespace WelmeLio.Editor.WinGUI.Forms.Navigation
                 // them. Keep that order.
                 var cmdCapture = new CmdEditCapture(_viewControl);
 
-                for (int intColumn = 0; intColumn < _viewCurrent.Columns.Count; intColumn++)
+                for (int intSlot = 0; intSlot < _acellEditors.Length; intSlot++)
                 {
-                    editor = GetCurrentEditor(intColumn);
-                    // Every column is written, not only the changed ones.
-                    _viewCurrent.SetValue(_nPosition, intColumn, editor.CellValue);
+                    editor = GetCurrentEditor(intSlot);
+                    // Every column is written, not only the changed ones: each to the column in its
+                    // label, which a column change may have moved or removed.
+                    int intColumn = _viewCurrent.Columns.IndexOf((Column)tlpData.GetControlFromPosition(0, intSlot).Tag);
+                    if (intColumn >= 0)
+                        _viewCurrent.SetValue(_nPosition, intColumn, editor.CellValue);
                 }
 
                 MainForm.CommandBroker.Execute(cmdCapture);
