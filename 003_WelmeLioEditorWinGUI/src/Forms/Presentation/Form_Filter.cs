@@ -354,14 +354,18 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
 			}
 
 			// Rebinding the comparison list is done with _bUpdateingFilter set, so editors are not
-			// rebuilt here; they are rebuilt only when a snapshot exists, and FilterToControls
-			// does it.
+			// rebuilt by its change event; FilterToControls rebuilds them when a snapshot exists,
+			// otherwise they are rebuilt directly.
 			FillComparisons();
 
 			if (this._filtTemp != null)
 			{
 				FilterToControls(this._filtTemp, true);
 				this._filtTemp = null;
+			}
+			else
+			{
+				CreateControls();
 			}
 		}
 		private void cbComparison_DropDown(object sender, EventArgs e)
@@ -705,6 +709,11 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
 				if (bIncludeType)
 				{
 					cbComparison.SelectedValue = filtNew.Type;
+
+					if (cbComparison.SelectedValue == null)
+					{
+						cbComparison.SelectedIndex = 0;
+					}
 				}
 
 				// Set up the editors
