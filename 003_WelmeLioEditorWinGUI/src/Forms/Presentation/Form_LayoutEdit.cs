@@ -621,9 +621,12 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
                     bSelectedAbove = (!lvColumns.Items[ii - 1].Selected);
                 }
 
-                if (bSelectedAbove && lvColumns.Items[ii].Selected)
+                if (lvColumns.Items[ii].Selected)
                 {
-                    _cvcView[ii].MoveItemTo(nMove);
+                    if (bSelectedAbove)
+                    {
+                        _cvcView[ii].MoveItemTo(nMove);
+                    }
                     nMove++;
                 }
             }
@@ -653,9 +656,12 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
                     bSelectedBelow = (!lvColumns.Items[ii + 1].Selected);
                 }
 
-                if (bSelectedBelow && lvColumns.Items[ii].Selected)
+                if (lvColumns.Items[ii].Selected)
                 {
-                    _cvcView[ii].MoveItemTo(nMove);
+                    if (bSelectedBelow)
+                    {
+                        _cvcView[ii].MoveItemTo(nMove);
+                    }
                     nMove--;
                 }
             }
