@@ -73,6 +73,9 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation {
                         _textBoxLastFocus.SelectionStart = iStart;
                         _textBoxLastFocus.SelectionLength = strTag.Length;
                     }
+                    else {
+                        _textBoxLastFocus.SelectionStart = iStart + strTag.Length;
+                    }
                 }
             }
         }
