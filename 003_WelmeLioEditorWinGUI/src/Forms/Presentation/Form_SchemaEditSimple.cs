@@ -208,6 +208,8 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
         /// </summary>
         private void lvColumns_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
+            if (e.Label == null) return;
+
             try
             {
                 (lvColumns.Items[e.Item].Tag as Column).Name = e.Label;
@@ -267,6 +269,8 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation
 
                     if (lviFind != null)
                     {
+                        lviFind.Remove();
+                        lvColumns.Items.Insert(e.Index, lviFind);
                         UpdateColumn(lviFind);
                         SetCurrentColumn(lviFind);
                     }
