@@ -276,6 +276,10 @@ namespace WelmeLio.Editor.WinGUI.Forms.Presentation {
 				var rsIdn = (RowSortEditable.Property)lvSort.Items[x].Tag;
 				_rsEdit.AddTop(rsIdn.Column, rsIdn.Direction);
 			}
+			// Points each item at the entry now held by the rebuilt sort.
+			for (int x = 0; x < lvSort.Items.Count && x < _rsEdit.Count; x++) {
+				lvSort.Items[x].Tag = _rsEdit[x];
+			}
 		}
 
 		#endregion
