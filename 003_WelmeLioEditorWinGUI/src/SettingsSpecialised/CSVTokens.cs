@@ -82,7 +82,8 @@ namespace WelmeLio.Editor.WinGUI.SettingsSpecialised
             break;
         }
         // Writes the defaults back, so the next lookup finds a saved node for this extension.
-        SaveTo(setRoot);
+        if (setRoot != null)
+          SaveTo(setRoot);
       }
     }
 
