@@ -249,6 +249,7 @@ namespace WelmeLio.Editor.WinGUI.ViewControl
     protected override void UpdateName()
     {
       this.UpdateView();
+      this.timeRefresh.Enabled = true;
     }
 
     internal protected override void Activated()
@@ -313,7 +314,7 @@ namespace WelmeLio.Editor.WinGUI.ViewControl
       // Heights under 8 are clamped so the font size stays above zero.
       if (newFontHeight < 8f) { newFontHeight = 8f; }
 
-      float FontRatio = tempFont.FontFamily.GetEmHeight(tempFont.Style) / tempFont.FontFamily.GetLineSpacing(tempFont.Style);
+      float FontRatio = (float)tempFont.FontFamily.GetEmHeight(tempFont.Style) / tempFont.FontFamily.GetLineSpacing(tempFont.Style);
 
       float finalFontSize = (newFontHeight - 7) * FontRatio;
 
