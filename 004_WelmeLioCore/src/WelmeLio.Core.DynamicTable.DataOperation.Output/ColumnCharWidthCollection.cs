@@ -9,11 +9,11 @@ namespace WelmeLio.Core.DynamicTable.DataOperation.Output
     {
         private readonly Dictionary<Column, int> _widths = new Dictionary<Column, int>();
 
-        /// <summary>The column's width, 0 when it has none.</summary>
+        /// <summary>The column's width, 0 when it has none; setting 0 clears it.</summary>
         public int this[Column column]
         {
             get => _widths.TryGetValue(column, out var width) ? width : 0;
-            set => _widths[column] = value;
+            set { if (value == 0) _widths.Remove(column); else _widths[column] = value; }
         }
 
         public bool Contains(Column column) => _widths.ContainsKey(column);

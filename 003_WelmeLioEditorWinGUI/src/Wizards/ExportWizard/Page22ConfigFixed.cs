@@ -202,7 +202,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
 			if (column == null) return;
 
 			int nWidth = (int)control.Value;
-			if (_columnCharWidthsScanned != null && _columnCharWidthsScanned[column] == nWidth)
+			if (_columnCharWidthsScanned != null && _columnCharWidthsScanned[column] + (cbIncludeSpacer.Checked ? 1 : 0) == nWidth)
 			{
 				nWidth = 0; // if same as scanned then clear the adjusted width
 			} // if
