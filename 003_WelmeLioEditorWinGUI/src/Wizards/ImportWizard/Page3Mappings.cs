@@ -474,7 +474,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ImportWizard
                 DataRow row = _tableMappings.Rows[i];
                 int destinationIndex = (int)row["MappedSource"];
 
-                if (destinationIndex != -1)
+                if (destinationIndex != -1 && destinationIndex + 1 < _lstSourceColumns.Count)
                 {
                     // MappedSource holds a source ordinal, and the list keeps "<Not mapped>" at
                     // index 0, so list index is ordinal + 1. For example, ordinal 2 is at index 3.
