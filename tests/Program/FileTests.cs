@@ -136,6 +136,12 @@ namespace Editor.Tests.Program
 
             Assert.Equal("2 x 3", Size(session));
             Assert.Equal("Rome", session.Ui(() => Document(session)[2, 1]?.ToString()));
+
+            // A refresh that fails (the file is gone) still lets the program see the file change later.
+            File.Delete(path);
+            session.WithDialog<Form>(() => session.Ui(() => { session.MainForm.Document_Refresh(null); return true; }), box => box.Close());
+            File.WriteAllText(path, People);
+            Assert.True(session.Ui(() => session.MainForm.Document.File.HasCHanged()));
         }
 
         [Fact]
@@ -279,7 +285,7 @@ namespace Editor.Tests.Program
             using var session = EditorSession.Start(path);
             var folder = Path.GetDirectoryName(path);
 
-            string Export(string target, string file) => ProgramDialogs.Run<FormExportWizard, string>(session, () => Broker(session).Execute(typeof(CmdExport)), wizard =>
+            string Export(string target, string file, int nameWidth = 0) => ProgramDialogs.Run<FormExportWizard, string>(session, () => Broker(session).Execute(typeof(CmdExport)), wizard =>
             {
                 session.Ui(() =>
                 {
@@ -296,6 +302,7 @@ namespace Editor.Tests.Program
                 session.Ui(() =>
                 {
                     if (target == "rbFixedWidth") ProgramDialogs.Find<CheckBox>(wizard, "cbIncludeSpacer").Checked = true;
+                    if (nameWidth > 0) ProgramDialogs.Find<NumericUpDown>(wizard, "nudColWidth0").Value = nameWidth;
                     wizard.CreateExportPump().ExecuteTask(WelmeLio.Core.Architecture.Threading.Background.Monitor.Empty);
                     wizard.DialogResult = DialogResult.Cancel;
                 });
@@ -304,6 +311,8 @@ namespace Editor.Tests.Program
 
             Assert.Equal("Name,City\nAnna,Paris\nBob,London", Export("rbSeparated", "out.csv"));
             Assert.Equal("Name City\nAnna Paris\nBob  London", Export("rbFixedWidth", "out.txt"));
+            // A width typed as the scanned one, the spacer's character included, is kept as typed.
+            Assert.Equal("NameCity\nAnnaParis\nBob London", Export("rbFixedWidth", "out.txt", 4));
             Assert.Contains("<tr><td>Bob</td><td>London</td></tr>", Export("rbHtml", "out.html"));
             Assert.Contains("<Row><Name>Bob</Name><City>London</City></Row>", Export("rbXml", "out.xml"));
         }

@@ -46,6 +46,21 @@ namespace Editor.Tests.Program
         }
 
         [Fact]
+        public void NewFilterOnANumberColumnOpensWithAComparisonOfThatType()
+        {
+            using var session = Open("A,N\r\na,1\r\nb,2\r\nc,3\r\n");
+            session.Ui(() => View(session).DataView.Columns["N"].ColumnType = Column.StorageType.Int32);
+            Select(session, new CellRect(0, 0, 1, 1));
+            session.ExecuteWithDialog<Form_Filter>(typeof(CmdFilterAdd), dialog =>
+            {
+                dialog.FilterEdit = new Filter(Filter.Comparison.GreaterThan, 1);
+                Click(dialog, "btnUpdate");
+            }, "New", 1);
+            var filter = session.Ui(() => (Control_ViewFilter)session.MainForm.GetCurrentHost().ReportView);
+            Assert.Equal(new[] { "b", "c" }, Rows(session, filter));
+        }
+
+        [Fact]
         public void JoinColumnOrAndAndCombineTheFiltersOfDifferentColumns()
         {
             using var session = Open(Grid);

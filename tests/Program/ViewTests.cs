@@ -6,12 +6,14 @@ using System.Threading;
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
 using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
+using WelmeLio.Core.DynamicTable.GUI.Constant;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsEditPanel;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdPanel.CmdsToolBoxPanel;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.CellCommands;
+using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.ColumnEdit;
 using WelmeLio.Editor.WinGUI.ControlsView;
 using WelmeLio.Editor.WinGUI.Forms.Navigation;
 using WelmeLio.Editor.WinGUI.Forms.Presentation;
@@ -203,6 +205,11 @@ namespace Editor.Tests.Program
             Assert.Equal("page", Cell(session, 2, 1));
             session.Execute(typeof(CmdUndo));
             Assert.Equal("b3", Cell(session, 2, 1));
+
+            // An edit not yet saved goes to its own column when a column is inserted before it.
+            session.Ui(() => page.Controls.Find("tlpData", true).Single().Controls.OfType<TextBox>().OrderBy(t => t.TabIndex).Last().Text = "kept");
+            Assert.True(session.Execute(typeof(CmdColumnAdd), CellPlacement.RB_Before, true));
+            Assert.Equal("kept", Cell(session, 2, 3));
             session.Execute(typeof(CmdPagePerRow));
             Assert.Null(Window<Form_PagePerRow>(session));
         }
