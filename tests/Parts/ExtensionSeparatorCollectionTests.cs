@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Editor.Tests.Parts
 {
-    /// <summary>Part 001 over a settings file in a temp folder and Mono's registry.</summary>
+    /// <summary>The file-association tool (WelmeLio.Editor.Extensions) over a settings file in a temp folder and Mono's registry.</summary>
     public class ExtensionSeparatorCollectionTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ext-" + Guid.NewGuid().ToString("N"));

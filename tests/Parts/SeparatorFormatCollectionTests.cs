@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Editor.Tests.Parts
 {
-    /// <summary>Part 002: the separator-format list and its token conversion.</summary>
+    /// <summary>The separator-format list (Editor.Shared.FormatList) and its token conversion.</summary>
     public class SeparatorFormatCollectionTests
     {
         [Fact]
