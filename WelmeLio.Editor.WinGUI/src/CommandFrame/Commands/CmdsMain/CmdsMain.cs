@@ -170,7 +170,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain
         } // - Execute
 
         private ColumnCollection Encodings_CreateColumns()
-        { // - Encodings_CreateColumns ChM00491
+        { // - Encodings_CreateColumns
             return new ColumnCollection
             {
                 {"Code Page", typeof (int)},
@@ -178,10 +178,10 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain
                 {"Header Name", typeof (string)},
                 {"Preamble", typeof (string)}
             };
-        } // - Encodings_CreateColumns ChM00491
+        } // - Encodings_CreateColumns
 
         private void Encodings_AddRows(View rsTarget)
-        { // - Encodings_AddRows ChM00491
+        { // - Encodings_AddRows
             Column colCodePage = rsTarget.Columns["Code Page"];
             Column colEncoding = rsTarget.Columns["Encoding Name"];
             Column colHeaderName = rsTarget.Columns["Header Name"];
@@ -200,7 +200,7 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsMain
                 rowNew[colPreamble] = BitConverter.ToString(encodeCurrent.GetPreamble());
                 rsTarget.Rows.Add(rowNew);
             } // foreach x
-        } // - Encodings_AddRows ChM00491
+        } // - Encodings_AddRows
     } // CmdDocumentNewReference
     #endregion
 
