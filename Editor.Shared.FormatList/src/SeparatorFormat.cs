@@ -283,11 +283,11 @@ namespace Editor.Shared.FormatList
         }
 
         /// <summary>
-        /// Copies every field of colCopy, then replaces the name and takes a fresh ID. The result
-        /// is a new format, not a twin of colCopy.
+        /// Copies every field of sfCopy, then replaces the name and takes a fresh ID. The result
+        /// is a new format, not a twin of sfCopy.
         /// </summary>
-        internal SeparatorFormat(string strName, SeparatorFormat colCopy)
-            : this(colCopy)
+        internal SeparatorFormat(string strName, SeparatorFormat sfCopy)
+            : this(sfCopy)
         {
             _strName = _CleanNameCheck(strName);
 
@@ -298,30 +298,30 @@ namespace Editor.Shared.FormatList
         /// Exact copy including ID, Ordinal and ChangeCount, but without Parent. Two formats may
         /// then share one ID, so ID lookups return the first match.
         /// </summary>
-        internal SeparatorFormat(SeparatorFormat colCopy)
+        internal SeparatorFormat(SeparatorFormat sfCopy)
         {
-            _strName = colCopy._strName;
-            _uintID = colCopy._uintID;
+            _strName = sfCopy._strName;
+            _uintID = sfCopy._uintID;
 
-            _strFieldOpen = colCopy._strFieldOpen;
-            _strFieldClose = colCopy._strFieldClose;
-            _strFieldSeparate = colCopy._strFieldSeparate;
-            _strEscapeCharacter = colCopy._strEscapeCharacter;
+            _strFieldOpen = sfCopy._strFieldOpen;
+            _strFieldClose = sfCopy._strFieldClose;
+            _strFieldSeparate = sfCopy._strFieldSeparate;
+            _strEscapeCharacter = sfCopy._strEscapeCharacter;
 
-            _alwaysSurround = colCopy._alwaysSurround;
+            _alwaysSurround = sfCopy._alwaysSurround;
 
-            _firstRowHeader = colCopy._firstRowHeader;
+            _firstRowHeader = sfCopy._firstRowHeader;
 
-            _clipboardEnable = colCopy._clipboardEnable;
-            _clipboardDefault = colCopy._clipboardDefault;
-            _clipboardIncludeHeader = colCopy._clipboardIncludeHeader;
+            _clipboardEnable = sfCopy._clipboardEnable;
+            _clipboardDefault = sfCopy._clipboardDefault;
+            _clipboardIncludeHeader = sfCopy._clipboardIncludeHeader;
 
-            _fileEnable = colCopy._fileEnable;
-            _fileExtensions = colCopy._fileExtensions;
-            _fileAssociate = colCopy._fileAssociate;
+            _fileEnable = sfCopy._fileEnable;
+            _fileExtensions = sfCopy._fileExtensions;
+            _fileAssociate = sfCopy._fileAssociate;
 
-            _nOrdinal = colCopy._nOrdinal;
-            _intChangeCount = colCopy._intChangeCount;
+            _nOrdinal = sfCopy._nOrdinal;
+            _intChangeCount = sfCopy._intChangeCount;
         }
 
         ////////////////////////////////////////////////////////////////////////  

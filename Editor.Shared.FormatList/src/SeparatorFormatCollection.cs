@@ -69,13 +69,13 @@ namespace Editor.Shared.FormatList
         {
         }
 
-        internal SeparatorFormatCollection(SeparatorFormatCollection ccCopy)
+        internal SeparatorFormatCollection(SeparatorFormatCollection sfcCopy)
         {
-            foreach (SeparatorFormat sfColumn in ccCopy)
+            foreach (SeparatorFormat sfFormat in sfcCopy)
             {
                 // Items are copied rather than shared, so editing the clone never touches the
                 // source.
-                SeparatorFormat sfSeparatorFormat = new SeparatorFormat(sfColumn) {Parent = this};
+                SeparatorFormat sfSeparatorFormat = new SeparatorFormat(sfFormat) {Parent = this};
                 _lstSeparatorFormats.Add(sfSeparatorFormat);
             }
         }
@@ -94,12 +94,12 @@ namespace Editor.Shared.FormatList
             return _lstSeparatorFormats.GetEnumerator();
         }
 
-        public bool Add(SeparatorFormat column)
+        public bool Add(SeparatorFormat separatorFormat)
         {
             // Reference check only. A different format with the same name is still added.
-            if (!_lstSeparatorFormats.Contains(column))
+            if (!_lstSeparatorFormats.Contains(separatorFormat))
             {
-                _Add(column);
+                _Add(separatorFormat);
                 return true;
             }
 
@@ -108,16 +108,16 @@ namespace Editor.Shared.FormatList
 
         public SeparatorFormat Add(string strName)
         {
-            SeparatorFormat sfColumn = new SeparatorFormat(strName);
-            _Add(sfColumn);
-            return sfColumn;
+            SeparatorFormat sfFormat = new SeparatorFormat(strName);
+            _Add(sfFormat);
+            return sfFormat;
         }
 
-        public SeparatorFormat Add(string strName, SeparatorFormat colCopy)
+        public SeparatorFormat Add(string strName, SeparatorFormat sfSource)
         {
-            SeparatorFormat sfColumn = new SeparatorFormat(strName, colCopy);
-            _Add(sfColumn);
-            return sfColumn;
+            SeparatorFormat sfFormat = new SeparatorFormat(strName, sfSource);
+            _Add(sfFormat);
+            return sfFormat;
         }
 
         public void Add(SeparatorFormatCollection ccSource)
@@ -125,10 +125,10 @@ namespace Editor.Shared.FormatList
             // Items are copied with their old ordinals, so renumbering starts at the first new
             // slot. One Reset is raised instead of one Added per item.
             int nPos = _lstSeparatorFormats.Count;
-            foreach (SeparatorFormat sfColumn in ccSource)
+            foreach (SeparatorFormat sfFormat in ccSource)
             {
-                SeparatorFormat colNew = new SeparatorFormat(sfColumn) { Parent = this };
-                _lstSeparatorFormats.Add(colNew);
+                SeparatorFormat sfNew = new SeparatorFormat(sfFormat) { Parent = this };
+                _lstSeparatorFormats.Add(sfNew);
             }
             _UpdateOrdinals(nPos);
             OnSeparatorFormatChange(SeparatorFormatChangeType.Reset, -1);
@@ -136,42 +136,42 @@ namespace Editor.Shared.FormatList
 
         public SeparatorFormat AddNextName(string strName)
         {
-            SeparatorFormat colCopy = new SeparatorFormat(_FindNextName(strName, true));
-            _Add(colCopy);
-            return colCopy;
+            SeparatorFormat sfNew = new SeparatorFormat(_FindNextName(strName, true));
+            _Add(sfNew);
+            return sfNew;
         }
 
-        public SeparatorFormat AddNextName(string strName, SeparatorFormat colCopy)
+        public SeparatorFormat AddNextName(string strName, SeparatorFormat sfSource)
         {
-            SeparatorFormat sfCopy = new SeparatorFormat(_FindNextName(strName, true), colCopy);
+            SeparatorFormat sfCopy = new SeparatorFormat(_FindNextName(strName, true), sfSource);
             _Add(sfCopy);
             return sfCopy;
         }
 
         public SeparatorFormat Insert(int index, string strName)
         {
-            SeparatorFormat colCopy = new SeparatorFormat(strName);
-            _Insert(index, colCopy);
-            return colCopy;
+            SeparatorFormat sfNew = new SeparatorFormat(strName);
+            _Insert(index, sfNew);
+            return sfNew;
         }
 
-        public SeparatorFormat Insert(int index, string strName, SeparatorFormat colCopy)
+        public SeparatorFormat Insert(int index, string strName, SeparatorFormat sfSource)
         {
-            SeparatorFormat sfCopy = new SeparatorFormat(strName, colCopy);
+            SeparatorFormat sfCopy = new SeparatorFormat(strName, sfSource);
             _Insert(index, sfCopy);
             return sfCopy;
         }
 
         public SeparatorFormat InsertNextName(int index, string strName)
         {
-            SeparatorFormat colCopy = new SeparatorFormat(_FindNextName(strName, true));
-            _Insert(index, colCopy);
-            return colCopy;
+            SeparatorFormat sfNew = new SeparatorFormat(_FindNextName(strName, true));
+            _Insert(index, sfNew);
+            return sfNew;
         }
 
-        public SeparatorFormat InsertNextName(int index, string strName, SeparatorFormat colCopy)
+        public SeparatorFormat InsertNextName(int index, string strName, SeparatorFormat sfSource)
         {
-            SeparatorFormat sfCopy = new SeparatorFormat(_FindNextName(strName, true), colCopy);
+            SeparatorFormat sfCopy = new SeparatorFormat(_FindNextName(strName, true), sfSource);
             _Insert(index, sfCopy);
             return sfCopy;
         }
@@ -235,9 +235,9 @@ namespace Editor.Shared.FormatList
             if (_lstSeparatorFormats.Count > 0)
             {
                 // Ordinals are not renumbered because the list is then emptied.
-                foreach (SeparatorFormat sfColumn in _lstSeparatorFormats)
+                foreach (SeparatorFormat sfFormat in _lstSeparatorFormats)
                 {
-                    sfColumn.Parent = null;
+                    sfFormat.Parent = null;
                 }
                 _lstSeparatorFormats.Clear();
                 OnSeparatorFormatChange(SeparatorFormatChangeType.Reset, -1);

@@ -588,18 +588,18 @@ namespace WelmeLio.Editor.WinGUI
 					this.miFilterAdd.DropDownItems.Clear();
 					this.miFilterRemove.DropDownItems.Clear();
 					
-					ToolStripMenuItem tsmiTemp1, tsmiTemp2;
+					ToolStripMenuItem tsmiAdd, tsmiRemove;
 					for (int i = 0; i < cols.Count; i++)
 					{
-						tsmiTemp1 = new ToolStripMenuItem(cols[i].Name);
-						this.miFilterAdd.DropDownItems.Add(tsmiTemp1);
+						tsmiAdd = new ToolStripMenuItem(cols[i].Name);
+						this.miFilterAdd.DropDownItems.Add(tsmiAdd);
 						// The column index i is passed as the command argument, so the menu order
 						// must match the column order.
-						CommandBroker.SourceControls.Add(tsmiTemp1, typeof(CmdFilterAdd), string.Empty, i);
+						CommandBroker.SourceControls.Add(tsmiAdd, typeof(CmdFilterAdd), string.Empty, i);
 
-						tsmiTemp2 = new ToolStripMenuItem(cols[i].Name);
-						this.miFilterRemove.DropDownItems.Add(tsmiTemp2);
-						CommandBroker.SourceControls.Add(tsmiTemp2, typeof(CmdFilterRemove), string.Empty, i);
+						tsmiRemove = new ToolStripMenuItem(cols[i].Name);
+						this.miFilterRemove.DropDownItems.Add(tsmiRemove);
+						CommandBroker.SourceControls.Add(tsmiRemove, typeof(CmdFilterRemove), string.Empty, i);
 					}
 				}
 

@@ -82,7 +82,7 @@ namespace Editor.Tests.Program
 
         public T Ui<T>(Func<T> code)
         {
-            var form = Ui0();
+            var form = FirstWindow();
             return form.InvokeRequired ? (T)form.Invoke(code) : code();
         }
 
@@ -166,7 +166,7 @@ namespace Editor.Tests.Program
             return thread;
         }
 
-        private Form Ui0()
+        private Form FirstWindow()
         {
             var forms = Context?.Forms;
             if (forms == null || forms.Count == 0) throw new InvalidOperationException("The editor has no window");

@@ -740,7 +740,7 @@ namespace WelmeLio.Editor.WinGUI.Controls
 			}
 
 			LabelHover lblSelect = _alblDest[intRow] as LabelHover;
-			Mapping.Column mapColDest2 = Mapping_GetDestintation(_mappingsDestination[intRow]);
+			Mapping.Column mapColCurrent = Mapping_GetDestintation(_mappingsDestination[intRow]);
 
 			// AutoScrollPosition reads back negative offsets but must be set with positive ones,
 			// hence the sign flip below before restoring the scroll position after the cell swap.
@@ -750,7 +750,7 @@ namespace WelmeLio.Editor.WinGUI.Controls
 
 			// SelectedItem is set while Tag is still -1, so any SelectedIndexChanged this raises
 			// reaches Editor_Close with no open row and commits nothing.
-			_comboBoxDest.SelectedItem = mapColDest2;
+			_comboBoxDest.SelectedItem = mapColCurrent;
 			_comboBoxDest.Tag = intRow;
 			_comboBoxDest.Visible = true;
 

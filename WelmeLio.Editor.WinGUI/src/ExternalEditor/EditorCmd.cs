@@ -60,8 +60,8 @@ namespace WelmeLio.Core.Forms.ExternalEditor
     /// Primary Copy Constructor -- makes a copy of an existing <see cref="EditorCmd"/>.
     /// </summary>
     /// <param name="strName">The name to call the new copy.</param>
-    /// <param name="colCopy">A copy of the existing <see cref="EditorCmdCollection"/>.</param>
-    internal EditorCmd(string strName, EditorCmd colCopy) : this(colCopy)
+    /// <param name="cmdCopy">A copy of the existing <see cref="EditorCmdCollection"/>.</param>
+    internal EditorCmd(string strName, EditorCmd cmdCopy) : this(cmdCopy)
     {
       // The copy takes every field from the source first and then replaces only the name, so the
       // change count and ordinal are kept.
@@ -70,17 +70,17 @@ namespace WelmeLio.Core.Forms.ExternalEditor
     /// <summary>
     /// Copy Constructor -- makes a copy of an existing <see cref="EditorCmdCollection"/>.
     /// </summary>
-    /// <param name="colCopy">The External Editor to copy.</param>
-    internal EditorCmd(EditorCmd colCopy)
+    /// <param name="cmdCopy">The External Editor to copy.</param>
+    internal EditorCmd(EditorCmd cmdCopy)
     {
-      _strName = colCopy._strName;
-      _strExtension = colCopy._strExtension;
-      _strExePath = colCopy._strExePath;
-      _strCommandLine = colCopy._strCommandLine;
-      _nOrdinal = colCopy._nOrdinal;
+      _strName = cmdCopy._strName;
+      _strExtension = cmdCopy._strExtension;
+      _strExePath = cmdCopy._strExePath;
+      _strCommandLine = cmdCopy._strCommandLine;
+      _nOrdinal = cmdCopy._nOrdinal;
       // The parent is not copied, so a copy starts detached and changing it does not notify the
       // source's collection.
-      _intChangeCount = colCopy._intChangeCount;
+      _intChangeCount = cmdCopy._intChangeCount;
     }
 
     #region Properties

@@ -125,15 +125,15 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// <summary>
 		/// Adds a command object to the collection.
 		/// </summary>
-		/// <param name="column">The command object to add to the collection.</param>
+		/// <param name="editorCmd">The command object to add to the collection.</param>
 		/// <exception cref="System.ArgumentException">
 		/// Thrown if this collection already contains a command with the same name.
 		/// </exception>
-		internal bool Add(EditorCmd column)
+		internal bool Add(EditorCmd editorCmd)
 		{
-			if(!_lstEditorCmds.Contains(column))
+			if(!_lstEditorCmds.Contains(editorCmd))
 			{
-				_Add(column);
+				_Add(editorCmd);
 				return true;
 			}
 			return false;
@@ -149,25 +149,25 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// </exception>
 		public EditorCmd Add(string strName)
 		{
-			EditorCmd column = new EditorCmd(strName);
-			_Add(column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(strName);
+			_Add(editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
 		/// Creates and then adds a new command of a certain name to this collection.
 		/// </summary>
 		/// <param name="strName"> The name of the new command.</param>
-		/// <param name="colCopy">The command to copy default values from.</param>
+		/// <param name="cmdCopy">The command to copy default values from.</param>
 		/// <returns>The new command</returns>
 		/// <exception cref="System.ArgumentException">
 		/// Thrown if this collection already contains a command with the same name.
 		/// </exception>
-		public EditorCmd Add(string strName, EditorCmd colCopy)
+		public EditorCmd Add(string strName, EditorCmd cmdCopy)
 		{
-			EditorCmd column = new EditorCmd(strName,colCopy);
-			_Add(column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(strName,cmdCopy);
+			_Add(editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
@@ -202,22 +202,22 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// <returns>The command object created.</returns>
 		public EditorCmd AddNextName( string strName )
 		{
-			EditorCmd column = new EditorCmd(_FindNextName(strName, true));
-			_Add(column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(_FindNextName(strName, true));
+			_Add(editorCmd);
+			return editorCmd;
 		}
 		
 		/// <summary>
 		/// Adds a new command to this collection with a unique name comprised of the name plus a number
 		/// </summary>
 		/// <param name="strName">Name of command.</param>
-		/// <param name="colCopy">The command to copy default values from.</param>
+		/// <param name="cmdCopy">The command to copy default values from.</param>
 		/// <returns>The command object created.</returns>
-		public EditorCmd AddNextName( string strName, EditorCmd colCopy)
+		public EditorCmd AddNextName( string strName, EditorCmd cmdCopy)
 		{
-			EditorCmd column = new EditorCmd(_FindNextName(strName, true), colCopy);
-			_Add(column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(_FindNextName(strName, true), cmdCopy);
+			_Add(editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
@@ -228,9 +228,9 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// <returns>The command object created.</returns>
 		public EditorCmd Insert(int index, string strName)
 		{
-			EditorCmd column = new EditorCmd(strName);
-			_Insert(index, column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(strName);
+			_Insert(index, editorCmd);
+			return editorCmd;
 		}
 		
 		/// <summary>
@@ -238,13 +238,13 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// </summary>
 		/// <param name="index">Where to put the command.</param>
 		/// <param name="strName">The name of the command.</param>
-		/// <param name="colCopy"> The command to copy default values from.</param>
+		/// <param name="cmdCopy"> The command to copy default values from.</param>
 		/// <returns>The command object created.</returns>
-		public EditorCmd Insert(int index, string strName, EditorCmd colCopy )
+		public EditorCmd Insert(int index, string strName, EditorCmd cmdCopy )
 		{
-			EditorCmd column = new EditorCmd(strName, colCopy);
-			_Insert(index, column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(strName, cmdCopy);
+			_Insert(index, editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
@@ -255,9 +255,9 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// <returns>The command object created.</returns>
 		public EditorCmd InsertNextName(int index, string strName)
 		{
-			EditorCmd column = new EditorCmd(_FindNextName(strName, true));
-			_Insert(index, column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(_FindNextName(strName, true));
+			_Insert(index, editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
@@ -265,13 +265,13 @@ namespace WelmeLio.Core.Forms.ExternalEditor
 		/// </summary>
 		/// <param name="index">Where to put the command.</param>
 		/// <param name="strName">The name of the command.</param>
-		/// <param name="colCopy"> The command to copy default values from.</param>
+		/// <param name="cmdCopy"> The command to copy default values from.</param>
 		/// <returns>The command object created.</returns>
-		public EditorCmd InsertNextName(int index, string strName, EditorCmd colCopy)
+		public EditorCmd InsertNextName(int index, string strName, EditorCmd cmdCopy)
 		{
-			EditorCmd column = new EditorCmd(_FindNextName(strName, true), colCopy);
-			_Insert(index, column);
-			return column;
+			EditorCmd editorCmd = new EditorCmd(_FindNextName(strName, true), cmdCopy);
+			_Insert(index, editorCmd);
+			return editorCmd;
 		}
 
 		/// <summary>
