@@ -17,7 +17,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
 	public partial class Page22ConfigFixed : UserControl, IWizardPage
 	{
 		/// <summary>
-		/// User adjustments; 0 marks a column whose output width matches its scanned width.
+		/// User adjustments; a width typed as the one shown (scanned, plus the spacer) is cleared, not kept.
 		/// </summary>
 		private readonly ColumnCharWidthCollection  _columnCharWidthsEdited = new ColumnCharWidthCollection();
 		/// <summary>
@@ -204,7 +204,7 @@ namespace WelmeLio.Editor.WinGUI.Wizards.ExportWizard
 			int nWidth = (int)control.Value;
 			if (_columnCharWidthsScanned != null && _columnCharWidthsScanned[column] + (cbIncludeSpacer.Checked ? 1 : 0) == nWidth)
 			{
-				nWidth = 0; // if same as scanned then clear the adjusted width
+				nWidth = 0; // if same as shown then clear the adjusted width
 			} // if
 
 			_columnCharWidthsEdited[column] = nWidth;
