@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WelmeLio.Core.DynamicTable.CellOperation;
+using WelmeLio.Core.DynamicTable.Grid.EditorGrid;
 using WelmeLio.Core.DynamicTable.ReportSource;
 using WelmeLio.Core.Forms.CommandStructure.Commands;
 using WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsView.RowEdit;
@@ -58,6 +59,24 @@ namespace Editor.Tests.Program
             }, "New", 1);
             var filter = session.Ui(() => (Control_ViewFilter)session.MainForm.GetCurrentHost().ReportView);
             Assert.Equal(new[] { "b", "c" }, Rows(session, filter));
+        }
+
+        [Fact]
+        public void NewFilterIsSeededWithTheValueClickedOnlyInTheColumnClicked()
+        {
+            using var session = Open(Grid);
+            session.Ui(() => GridViewTests.Click(EditorGrid.Field<EditorGridView>(View(session), "_editorGrid"), new Cell(0, 1)));
+            // -1 takes the column clicked; an index may name another column, whose filter starts empty.
+            foreach (var (column, seed) in new[] { (-1, "a2"), (0, "a2"), (1, "") })
+            {
+                object seeded = null;
+                session.ExecuteWithDialog<Form_Filter>(typeof(CmdFilterAdd), dialog =>
+                {
+                    seeded = dialog.FilterEdit.ValueOne;
+                    Click(dialog, "btnCancel");
+                }, "New", column);
+                Assert.Equal(seed, seeded);
+            }
         }
 
         [Fact]

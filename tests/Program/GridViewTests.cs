@@ -16,7 +16,7 @@ namespace Editor.Tests.Program
         private static void Call(Control control, string method, object args) =>
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { args });
 
-        private static void Click(EditorGridView grid, Cell cell)
+        internal static void Click(EditorGridView grid, Cell cell)
         {
             var r = grid.GetCellRectangle(cell);
             var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);

@@ -52,9 +52,9 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewFilter
                     Column clmHeader;
                     object vValue = string.Empty;
 
-                    // With -1 the column comes from the last hit and the value stays empty; with
-                    // an explicit index the last hit value seeds the filter, with null mapped to
-                    // an empty string.
+                    // With -1 the column comes from the last hit, else from the index. The last
+                    // hit value seeds the filter only when it lies in that column, with null
+                    // mapped to an empty string.
                     if (iColumnIndex == -1)
                     {
                         clmHeader = cviewSource.LastColumnHit;
@@ -62,8 +62,9 @@ namespace WelmeLio.Editor.WinGUI.CommandFrame.Commands.CmdsViewFilter
                     else
                     {
                         clmHeader = cviewSource.DataView.Columns[iColumnIndex];
-                        vValue = cviewSource.LastValueHit ?? string.Empty;
                     }
+                    if (iColumnIndex == -1 || iColumnIndex == cviewSource.LastColumnIndexHit)
+                        vValue = cviewSource.LastValueHit ?? string.Empty;
 
                     frmFilter.CurrentSource = cviewFilter.DataView;
                     if (clmHeader != null)
